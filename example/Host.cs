@@ -1,0 +1,162 @@
+// The host's part: opens the scenes, runs the frames, passes on the player's taps, swipes and
+// shots, and prints what the screen shows.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public static class Host
+{
+	// Runs one typed command; returns false for quit.
+	public static bool Do (string line)
+	{
+		string[] w = line.Trim ().Split (' ', StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0)
+			return true;
+		switch (w [0]) {
+		case "click":
+			Click (w [1]);
+			SceneManager.Run (0);
+			break;
+		case "swipe":
+			Touch (TouchPhase.Began, float.Parse (w [1]));
+			Touch (TouchPhase.Ended, float.Parse (w [2]));
+			break;
+		case "shoot":
+			Shoot (w [1]);
+			SceneManager.Run (0);
+			break;
+		case "wait":
+			SceneManager.Run (float.Parse (w [1]));
+			break;
+		case "load":
+			SceneManager.LoadScene (int.Parse (w [1]));
+			SceneManager.Run (0);
+			break;
+		case "quit":
+			return false;
+		default:
+			Console.WriteLine ("commands: click NAME, swipe X1 X2, shoot BEAR|head|legs|miss, wait S, load N, quit");
+			break;
+		}
+		return true;
+	}
+
+	// A button press: the public method NAME of the scene's scripts, unless a button of that name
+	// is not interactable.
+	static void Click (string name)
+	{
+		GameObject button = SceneManager.objects.Find (o => o.name == name && o.GetComponent<Button> () != null);
+		if (button != null && !button.GetComponent<Button> ().interactable) {
+			Console.WriteLine (name + " is locked");
+			return;
+		}
+		foreach (MonoBehaviour b in Behaviours ()) {
+			MethodInfo m = b.GetType ().GetMethod (name, BindingFlags.Public | BindingFlags.Instance, Type.EmptyTypes);
+			if (m != null && b.gameObject.activeInHierarchy) {
+				m.Invoke (b, null);
+				return;
+			}
+		}
+		Console.WriteLine ("no button calls " + name + " here");
+	}
+
+	static void Touch (TouchPhase phase, float x)
+	{
+		Input.touches = new[] { new Touch { phase = phase, position = new Vector2 (x, 300) } };
+		SceneManager.Run (0);
+	}
+
+	// The player's shot: every live animal hears it, and the zone of the first live one is hit.
+	static void Shoot (string zone)
+	{
+		List<MonoBehaviour> live = Animals ().Where (a => a.tag != "die").ToList ();
+		foreach (MonoBehaviour a in live)
+			a.SendMessage ("hear");
+		if (zone == "miss" || live.Count == 0)
+			return;
+		foreach (Transform z in live [0].transform)
+			if (z.gameObject.name == zone)
+				z.GetComponent<AS_BulletHiter> ().AddAudio (z.position);
+	}
+
+	public static List<MonoBehaviour> Behaviours ()
+	{
+		return SceneManager.objects.SelectMany (o => o.GetComponents<MonoBehaviour> ()).ToList ();
+	}
+
+	public static List<MonoBehaviour> Animals ()
+	{
+		return Behaviours ().Where (b => b is enemyAi || b is EnemyAi2 || b is EnemyAi3 || b is EnemyAi4).ToList ();
+	}
+
+	static bool Shown (GameObject o)
+	{
+		if (!o.activeInHierarchy)
+			return false;
+		for (Transform t = o.transform; t != null; t = t.parent)
+			if (t.GetComponent<Canvas> () != null && !t.GetComponent<Canvas> ().enabled)
+				return false;
+		return true;
+	}
+
+	// What the screen shows: enabled canvases, active panels, texts, bars, popups and animals.
+	public static string Screen ()
+	{
+		List<string> lines = new List<string> ();
+		List<GameObject> objects = SceneManager.objects;
+		Add (lines, "canvases", objects.Where (o => o.GetComponent<Canvas> () != null && Shown (o)).Select (o => o.name));
+		Add (lines, "panels", objects.Where (o => Shown (o) && (o.name.StartsWith ("LevelselectionArea") || o.name.StartsWith ("gun[") || o.name == "wincanvas" || o.name == "LooseCanvas" || o.name == "popup" || o.name == "bear")).Select (o => o.name));
+		Add (lines, "locked", objects.Where (o => o.GetComponent<Button> () != null && o.name.StartsWith ("level") && !o.GetComponent<Button> ().interactable).Select (o => o.name));
+		Add (lines, "texts", objects.Where (o => o.GetComponent<Text> () != null && o.GetComponent<Text> ().enabled && o.GetComponent<Text> ().text != "" && Shown (o)).Select (o => o.name + "=" + o.GetComponent<Text> ().text));
+		Add (lines, "bars", objects.Where (o => o.GetComponent<EnergyBar> () != null && Shown (o)).Select (o => o.name + "=" + o.GetComponent<EnergyBar> ().value));
+		Add (lines, "popups on", objects.Where (o => o.GetComponent<Animator> () != null && o.GetComponent<Animator> ().GetBool ("on")).Select (o => o.name));
+		Add (lines, "animals", Animals ().Select (a => a.gameObject.name + (a.tag == "die" ? " dead" : "") + " " + a.GetComponent<Animation> ().playing + " at " + a.transform.position));
+		Add (lines, "turning", objects.Where (o => o.GetComponent<rotater> () != null).Select (o => o.name + " z=" + o.transform.eulerAngles.z.ToString ("0.0")));
+		Add (lines, "turned off", Behaviours ().Where (b => !b.enabled).Select (b => b.GetType ().Name));
+		Add (lines, "playing", objects.Where (o => o.GetComponent<Animation> () != null && Animals ().All (a => a.gameObject != o) && Shown (o)).Select (o => o.name + " " + o.GetComponent<Animation> ().playing));
+		return string.Join ("\n", lines);
+	}
+
+	static void Add (List<string> lines, string title, IEnumerable<string> items)
+	{
+		string[] all = items.ToArray ();
+		if (all.Length > 0)
+			lines.Add (title + ": " + string.Join (" | ", all));
+	}
+
+	const string prefsFile = "playerprefs.txt";
+
+	public static void Main ()
+	{
+		if (File.Exists (prefsFile))
+			foreach (string kv in File.ReadAllLines (prefsFile))
+				PlayerPrefs.values [kv.Split ('=') [0]] = int.Parse (kv.Split ('=') [1]);
+		Scenes.Register ();
+		TextWriter err = Console.Error;
+		string line = "load 0";
+		do {
+			Dictionary<string, int> before = new Dictionary<string, int> (PlayerPrefs.values);
+			StringWriter log = new StringWriter ();
+			Console.SetError (log);
+			bool go = Do (line);
+			Console.SetError (err);
+			if (!go)
+				break;
+			// Unity's log, each line once with its count.
+			foreach (IGrouping<string, string> g in log.ToString ().Split ('\n', StringSplitOptions.RemoveEmptyEntries).GroupBy (l => l))
+				Console.WriteLine ("log: " + g.Key + (g.Count () > 1 ? " (x" + g.Count () + ")" : ""));
+			Console.WriteLine (Screen ());
+			string changed = string.Join (" ", PlayerPrefs.values.Where (kv => !before.TryGetValue (kv.Key, out int v) || v != kv.Value).Select (kv => kv.Key + "=" + kv.Value));
+			if (changed != "")
+				Console.WriteLine ("prefs: " + changed);
+			File.WriteAllLines (prefsFile, PlayerPrefs.values.Select (kv => kv.Key + "=" + kv.Value));
+			Console.Write ("> ");
+		} while ((line = Console.ReadLine ()) != null);
+		Console.WriteLine ();
+	}
+}

@@ -70,8 +70,8 @@ public class EnemyAi4 : MonoBehaviour {
         // Requires an object tagged "levelinfo" with a Text component. Otherwise this line throws.
         targetFoeLevelInfo = GameObject.FindGameObjectWithTag("levelinfo").GetComponent<Text>();
         anim = gameObject.GetComponent<Animation>();
-        temp2 = Random.Range(0, 2);
-        temp = Random.Range(0, 2);
+        temp2 = Random.Range(0, 3);
+        temp = Random.Range(0, 3);
         if (temp == 0)
         {
             anim.Play("idleEat", PlayMode.StopAll);
@@ -218,12 +218,12 @@ public class EnemyAi4 : MonoBehaviour {
                 {
                     transform.rotation = Quaternion.Euler(0, transform.eulerAngles.y, 0);
                     temp2fornextpos = false;
-                    temp2 = Random.Range(0, 2);
-                    temp = Random.Range(0, 2);
+                    temp2 = Random.Range(0, 3);
+                    temp = Random.Range(0, 3);
                     // Setting r back to pr stops the walk branch above until grazing picks a new
                     // spot.
                     r = pr;
-                    temp = Random.Range(0, 2);
+                    temp = Random.Range(0, 3);
                     if (temp == 0)
                     {
                         anim.Play("idleEat", PlayMode.StopAll);
@@ -268,7 +268,7 @@ public class EnemyAi4 : MonoBehaviour {
                 uicamer2.enabled = true;
                 fpscamera.enabled = false;
                 uibear.SetActive(true);
-                int sam = UnityEngine.Random.Range(0, 2);
+                int sam = UnityEngine.Random.Range(0, 3);
                 if (sam == 0)
                 {
                     anim.Play("idleEat", PlayMode.StopAll);

@@ -11,19 +11,19 @@ public class rewardtexteffect : MonoBehaviour
     void Start()
     {
         sounds = GetComponents<AudioSource>();
-        // A stored 0 means audible, and any other value mutes. Only sounds[0] changes, and two
-        // AudioSources are required.
+        // A stored 0 means audible, and any other value mutes both sounds. Two AudioSources are
+        // required.
         if(PlayerPrefs.GetInt("sound")==0)
         {
             sounds[0].volume = 1;
-           
+            sounds[1].volume = 1;
             
 
         }
         else
         {
             sounds[0].volume =0;
-           
+            sounds[1].volume =0;
         }
         sounds = GetComponents<AudioSource>();
         gameObject.GetComponent<Text>().text = "0";

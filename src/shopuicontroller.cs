@@ -1306,8 +1306,7 @@ public class shopuicontroller : MonoBehaviour {
 		canvases[3].enabled=false;
 		canvases[4].enabled=true;
 		bear.SetActive(true);
-		// Unlike the other levels, the wrap mode is not set here, so the clip keeps whatever mode
-		// it was last given.
+		anim["4LegsBiteAttack"].wrapMode=WrapMode.Once;
 		anim.Play("4LegsBiteAttack",PlayMode.StopAll);
 		InvokeRepeating("bearanimation",0.01f,0.01f);
 	}

@@ -225,6 +225,7 @@ public float minSwipeDistY;
 					if (t > 999) {
 						
 						PlayerPrefs.SetInt ("gunonepower", 1);
+						gunonepower=1;
 						// Subtracts from the stored value rather than from t, then reloads t from
 						// storage so the field and every cash label show the same number.
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1000);
@@ -251,6 +252,7 @@ public float minSwipeDistY;
 					if (t > 1199) {
 						
 						PlayerPrefs.SetInt ("gunonepower", 2);
+						gunonepower=2;
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1200);
 						GunOneBars [0].GetComponent ("EnergyBar").SendMessage ("power", 85);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -271,6 +273,7 @@ public float minSwipeDistY;
 					if (t > 1499) {
 						
 						PlayerPrefs.SetInt ("gunonepower", 3);
+						gunonepower=3;
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1500);
 						GunOneBars [0].GetComponent ("EnergyBar").SendMessage ("power", 100);
 						
@@ -297,6 +300,7 @@ public float minSwipeDistY;
 					if (t > 999) {
 						
 						PlayerPrefs.SetInt ("gunonestabiity", 1);
+						gunonestabiity=1;
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1000);
 						// Stability bar ladder is 40, 60, 80, 100 for stages 0 to 3.
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 60);
@@ -318,6 +322,7 @@ public float minSwipeDistY;
 					if (t > 1199) {
 						
 						PlayerPrefs.SetInt ("gunonestabiity", 2);
+						gunonestabiity=2;
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1200);
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 80);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -338,6 +343,7 @@ public float minSwipeDistY;
 					if (t > 1499) {
 						
 						PlayerPrefs.SetInt ("gunonestabiity", 3);
+						gunonestabiity=3;
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1500);
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 100);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -362,6 +368,7 @@ public float minSwipeDistY;
 					if (t > 1099) {
 						
 						PlayerPrefs.SetInt ("gunonezoom", 1);
+						gunonezoom=1;
 						
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1100);
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 50);
@@ -383,6 +390,7 @@ public float minSwipeDistY;
 
 						
 						PlayerPrefs.SetInt ("gunonezoom", 2);
+						gunonezoom=2;
 						
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1300);
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 75);
@@ -406,6 +414,7 @@ public float minSwipeDistY;
 						
 												
 						PlayerPrefs.SetInt ("gunonezoom", 3);
+						gunonezoom=3;
 						
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1500);
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 100);
@@ -433,6 +442,7 @@ public float minSwipeDistY;
 					
 												
 						PlayerPrefs.SetInt ("gunonebullets", 1);
+						gunonebullets=1;
 						
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1200);
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 75);
@@ -456,6 +466,7 @@ public float minSwipeDistY;
 						
 						
 						PlayerPrefs.SetInt ("gunonebullets", 2);
+						gunonebullets=2;
 						
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1300);
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 90);
@@ -479,6 +490,7 @@ public float minSwipeDistY;
 						
 						
 						PlayerPrefs.SetInt ("gunonebullets", 3);
+						gunonebullets=3;
 						
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1400);
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 100);

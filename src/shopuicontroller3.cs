@@ -155,6 +155,7 @@ public class shopuicontroller3 : MonoBehaviour {
 					// enough. Every purchase tier uses this price-minus-one comparison.
 					if (t > 999) {
 						PlayerPrefs.SetInt ("gunonepower", 1);
+						gunonepower=1;
 						// The deduction reads the balance back from PlayerPrefs rather than using
 						// t. The cached t is then refreshed from the stored value, so the labels
 						// always show what was saved.
@@ -178,6 +179,7 @@ public class shopuicontroller3 : MonoBehaviour {
 				} else if (gunonepower == 1) {
 					if (t > 1199) {
 						PlayerPrefs.SetInt ("gunonepower", 2);
+						gunonepower=2;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1200);
 
 					GunOneBars [0].GetComponent ("EnergyBar").SendMessage ("power", 85);
@@ -192,6 +194,7 @@ public class shopuicontroller3 : MonoBehaviour {
 				} else if (gunonepower == 2) {
 					if (t > 1499) {
 						PlayerPrefs.SetInt ("gunonepower", 3);
+						gunonepower=3;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1500);
 
 						GunOneBars [0].GetComponent ("EnergyBar").SendMessage ("power", 100);
@@ -209,6 +212,7 @@ public class shopuicontroller3 : MonoBehaviour {
 				if (gunonestabiity == 0) {
 					if (t > 999) {
 						PlayerPrefs.SetInt ("gunonestabiity", 1);
+						gunonestabiity=1;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1000);
 
              
@@ -224,6 +228,7 @@ public class shopuicontroller3 : MonoBehaviour {
 				} else if (gunonestabiity == 1) {
 					if (t > 1199) {
 						PlayerPrefs.SetInt ("gunonestabiity", 2);
+						gunonestabiity=2;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1200);
 
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 80);
@@ -238,6 +243,7 @@ public class shopuicontroller3 : MonoBehaviour {
 				} else if (gunonestabiity == 2) {
 					if (t > 1499) {
 						PlayerPrefs.SetInt ("gunonestabiity", 3);
+						gunonestabiity=3;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1500);
 
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 100);
@@ -257,6 +263,7 @@ public class shopuicontroller3 : MonoBehaviour {
 				if (gunonezoom == 0) {
 					if (t > 1099) {
 						PlayerPrefs.SetInt ("gunonezoom", 1);
+						gunonezoom=1;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1100);
 
               
@@ -272,6 +279,7 @@ public class shopuicontroller3 : MonoBehaviour {
 				} else if (gunonezoom == 1) {
 					if (t > 1299) {
 						PlayerPrefs.SetInt ("gunonezoom", 2);
+						gunonezoom=2;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1300);
 
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 75);
@@ -286,6 +294,7 @@ public class shopuicontroller3 : MonoBehaviour {
 				} else if (gunonezoom == 2) {
 					if (t > 1499) {
 						PlayerPrefs.SetInt ("gunonezoom", 3);
+						gunonezoom=3;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1500);
 
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 100);
@@ -303,6 +312,7 @@ public class shopuicontroller3 : MonoBehaviour {
 				if (gunonebullets == 0) {
 					if (t > 1199) {
 						PlayerPrefs.SetInt ("gunonebullets", 1);
+						gunonebullets=1;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1200);
 
               
@@ -318,6 +328,7 @@ public class shopuicontroller3 : MonoBehaviour {
 				} else if (gunonebullets == 1) {
 					if (t > 1299) {
 						PlayerPrefs.SetInt ("gunonebullets", 2);
+						gunonebullets=2;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1300);
 
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 90);
@@ -332,6 +343,7 @@ public class shopuicontroller3 : MonoBehaviour {
 				} else if (gunonebullets == 2) {
 					if (t > 1399) {
 						PlayerPrefs.SetInt ("gunonebullets", 3);
+						gunonebullets=3;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1400);
 
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 100);

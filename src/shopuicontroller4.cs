@@ -211,6 +211,7 @@ public class shopuicontroller4 : MonoBehaviour {
 					// together.
 					if (t > 999) {
 						PlayerPrefs.SetInt ("gunonepower", 1);
+						gunonepower=1;
 						// Reads the stored cash again instead of using t, then reloads t from
 						// storage so the on-screen total matches what was saved.
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1000);
@@ -232,6 +233,7 @@ public class shopuicontroller4 : MonoBehaviour {
 					if (t > 1199) {
 								
 						PlayerPrefs.SetInt ("gunonepower", 2);
+						gunonepower=2;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1200);
 						GunOneBars [0].GetComponent ("EnergyBar").SendMessage ("power", 85);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -248,6 +250,7 @@ public class shopuicontroller4 : MonoBehaviour {
 				} else if (gunonepower == 2) {
 					if (t > 1499) {
 						PlayerPrefs.SetInt ("gunonepower", 3);
+						gunonepower=3;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1500);
 						GunOneBars [0].GetComponent ("EnergyBar").SendMessage ("power", 100);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -264,6 +267,7 @@ public class shopuicontroller4 : MonoBehaviour {
 
 					if (t > 999) {
 						PlayerPrefs.SetInt ("gunonestabiity", 1);
+						gunonestabiity=1;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1000);
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 60);
 
@@ -279,6 +283,7 @@ public class shopuicontroller4 : MonoBehaviour {
 					if (t > 1199) {
 
 						PlayerPrefs.SetInt ("gunonestabiity", 2);
+						gunonestabiity=2;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1200);
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 80);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -293,6 +298,7 @@ public class shopuicontroller4 : MonoBehaviour {
 					if (t > 1499) {
 
 						PlayerPrefs.SetInt ("gunonestabiity", 3);
+						gunonestabiity=3;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1500);
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 100);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -310,6 +316,7 @@ public class shopuicontroller4 : MonoBehaviour {
 					if (t > 1099) {
 
 						PlayerPrefs.SetInt ("gunonezoom", 1);
+						gunonezoom=1;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1100);
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 50);
 
@@ -325,6 +332,7 @@ public class shopuicontroller4 : MonoBehaviour {
 					if (t > 1299) {
 
 						PlayerPrefs.SetInt ("gunonezoom", 2);
+						gunonezoom=2;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1300);
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 75);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -339,6 +347,7 @@ public class shopuicontroller4 : MonoBehaviour {
 					if (t > 1499) {
 
 						PlayerPrefs.SetInt ("gunonezoom", 3);
+						gunonezoom=3;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1500);
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 100);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -356,6 +365,7 @@ public class shopuicontroller4 : MonoBehaviour {
 					if (t > 1199) {
 
 						PlayerPrefs.SetInt ("gunonebullets", 1);
+						gunonebullets=1;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1200);
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 75);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -370,6 +380,7 @@ public class shopuicontroller4 : MonoBehaviour {
 					if (t > 1299) {
 
 						PlayerPrefs.SetInt ("gunonebullets", 2);
+						gunonebullets=2;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1300);
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 90);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -384,6 +395,7 @@ public class shopuicontroller4 : MonoBehaviour {
 					if (t > 1399) {
 
 						PlayerPrefs.SetInt ("gunonebullets", 3);
+						gunonebullets=3;
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1400);
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 100);
 						t = PlayerPrefs.GetInt ("totalcash");

@@ -109,16 +109,17 @@ public static class Host
 	{
 		List<string> lines = new List<string> ();
 		List<GameObject> objects = SceneManager.objects;
+		List<MonoBehaviour> animals = Animals ();
 		Add (lines, "canvases", objects.Where (o => o.GetComponent<Canvas> () != null && Shown (o)).Select (o => o.name));
 		Add (lines, "panels", objects.Where (o => Shown (o) && (o.name.StartsWith ("LevelselectionArea") || o.name.StartsWith ("gun[") || o.name == "wincanvas" || o.name == "LooseCanvas" || o.name == "popup" || o.name == "bear")).Select (o => o.name));
 		Add (lines, "locked", objects.Where (o => o.GetComponent<Button> () != null && o.name.StartsWith ("level") && !o.GetComponent<Button> ().interactable).Select (o => o.name));
 		Add (lines, "texts", objects.Where (o => o.GetComponent<Text> () != null && o.GetComponent<Text> ().enabled && o.GetComponent<Text> ().text != "" && Shown (o)).Select (o => o.name + "=" + o.GetComponent<Text> ().text));
 		Add (lines, "bars", objects.Where (o => o.GetComponent<EnergyBar> () != null && Shown (o)).Select (o => o.name + "=" + o.GetComponent<EnergyBar> ().value));
 		Add (lines, "popups on", objects.Where (o => o.GetComponent<Animator> () != null && o.GetComponent<Animator> ().GetBool ("on")).Select (o => o.name));
-		Add (lines, "animals", Animals ().Select (a => a.gameObject.name + (a.tag == "die" ? " dead" : "") + " " + a.GetComponent<Animation> ().playing + " at " + a.transform.position));
+		Add (lines, "animals", animals.Select (a => a.gameObject.name + (a.tag == "die" ? " dead" : "") + " " + a.GetComponent<Animation> ().playing + " at " + a.transform.position));
 		Add (lines, "turning", objects.Where (o => o.GetComponent<rotater> () != null).Select (o => o.name + " z=" + o.transform.eulerAngles.z.ToString ("0.0")));
 		Add (lines, "turned off", Behaviours ().Where (b => !b.enabled).Select (b => b.GetType ().Name));
-		Add (lines, "playing", objects.Where (o => o.GetComponent<Animation> () != null && Animals ().All (a => a.gameObject != o) && Shown (o)).Select (o => o.name + " " + o.GetComponent<Animation> ().playing));
+		Add (lines, "playing", objects.Where (o => o.GetComponent<Animation> () != null && animals.All (a => a.gameObject != o) && Shown (o)).Select (o => o.name + " " + o.GetComponent<Animation> ().playing));
 		return string.Join ("\n", lines);
 	}
 
@@ -129,6 +130,20 @@ public static class Host
 			lines.Add (title + ": " + string.Join (" | ", all));
 	}
 
+	// What the scripts log (Unity's console, standard error) while run runs.
+	public static string Capture (Action run)
+	{
+		TextWriter err = Console.Error;
+		StringWriter log = new StringWriter ();
+		Console.SetError (log);
+		try {
+			run ();
+		} finally {
+			Console.SetError (err);
+		}
+		return log.ToString ();
+	}
+
 	const string prefsFile = "playerprefs.txt";
 
 	public static void Main ()
@@ -137,18 +152,15 @@ public static class Host
 			foreach (string kv in File.ReadAllLines (prefsFile))
 				PlayerPrefs.values [kv.Split ('=') [0]] = int.Parse (kv.Split ('=') [1]);
 		Scenes.Register ();
-		TextWriter err = Console.Error;
 		string line = "load 0";
 		do {
 			Dictionary<string, int> before = new Dictionary<string, int> (PlayerPrefs.values);
-			StringWriter log = new StringWriter ();
-			Console.SetError (log);
-			bool go = Do (line);
-			Console.SetError (err);
+			bool go = true;
+			string log = Capture (() => go = Do (line));
 			if (!go)
 				break;
 			// Unity's log, each line once with its count.
-			foreach (IGrouping<string, string> g in log.ToString ().Split ('\n', StringSplitOptions.RemoveEmptyEntries).GroupBy (l => l))
+			foreach (IGrouping<string, string> g in log.Split ('\n', StringSplitOptions.RemoveEmptyEntries).GroupBy (l => l))
 				Console.WriteLine ("log: " + g.Key + (g.Count () > 1 ? " (x" + g.Count () + ")" : ""));
 			Console.WriteLine (Screen ());
 			string changed = string.Join (" ", PlayerPrefs.values.Where (kv => !before.TryGetValue (kv.Key, out int v) || v != kv.Value).Select (kv => kv.Key + "=" + kv.Value));

@@ -1,6 +1,4 @@
 // Test helpers: open a scene of the example's build list from given prefs, and look into it.
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -64,14 +62,6 @@ static class Play
 	// What the scripts log while the commands run.
 	public static string Log (params string[] commands)
 	{
-		TextWriter err = Console.Error;
-		StringWriter log = new StringWriter ();
-		Console.SetError (log);
-		try {
-			Do (commands);
-		} finally {
-			Console.SetError (err);
-		}
-		return log.ToString ();
+		return Host.Capture (() => Do (commands));
 	}
 }

@@ -15,7 +15,7 @@ namespace UnityEngine.SceneManagement
 		public static float step = 0.02f;
 		internal static double clock;
 		internal static List<(Object obj, double at)> destroys = new List<(Object, double)> ();
-		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
+		static readonly Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo> ();
 		static int pending = -1;
 		static bool inFrame;
 
@@ -100,12 +100,12 @@ namespace UnityEngine.SceneManagement
 		internal static bool Call (Component target, string name, object value, bool withValue)
 		{
 			Type type = target.GetType ();
-			if (!methods.TryGetValue ((type, name), out MethodInfo m)) {
+			if (!methods.TryGetValue ((type, name, withValue), out MethodInfo m)) {
 				for (Type t = type; m == null && t != null; t = t.BaseType)
 					foreach (MethodInfo candidate in t.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						if (candidate.Name == name && candidate.GetParameters ().Length <= (withValue ? 1 : 0))
 							m = candidate;
-				methods [(type, name)] = m;
+				methods [(type, name, withValue)] = m;
 			}
 			if (m == null)
 				return false;

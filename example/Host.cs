@@ -11,37 +11,48 @@ using UnityEngine.UI;
 
 public static class Host
 {
+	const string usage = "commands: click NAME, swipe X1 X2, shoot BEAR|head|legs|miss, wait S, load N, quit";
+
 	// Runs one typed command; returns false for quit.
 	public static bool Do (string line)
 	{
 		string[] w = line.Trim ().Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0)
 			return true;
-		switch (w [0]) {
-		case "click":
-			Click (w [1]);
-			SceneManager.Run (0);
-			break;
-		case "swipe":
-			Touch (TouchPhase.Began, float.Parse (w [1]));
-			Touch (TouchPhase.Ended, float.Parse (w [2]));
-			break;
-		case "shoot":
-			Shoot (w [1]);
-			SceneManager.Run (0);
-			break;
-		case "wait":
-			SceneManager.Run (float.Parse (w [1]));
-			break;
-		case "load":
-			SceneManager.LoadScene (int.Parse (w [1]));
-			SceneManager.Run (0);
-			break;
-		case "quit":
-			return false;
-		default:
-			Console.WriteLine ("commands: click NAME, swipe X1 X2, shoot BEAR|head|legs|miss, wait S, load N, quit");
-			break;
+		try {
+			switch (w [0]) {
+			case "click":
+				Click (w [1]);
+				SceneManager.Run (0);
+				break;
+			case "swipe":
+				float from = float.Parse (w [1]), to = float.Parse (w [2]);
+				Touch (TouchPhase.Began, from);
+				Touch (TouchPhase.Ended, to);
+				break;
+			case "shoot":
+				Shoot (w [1]);
+				SceneManager.Run (0);
+				break;
+			case "wait":
+				SceneManager.Run (float.Parse (w [1]));
+				break;
+			case "load":
+				int scene = int.Parse (w [1]);
+				if (scene < 0 || scene >= SceneManager.buildList.Count)
+					throw new FormatException ();
+				SceneManager.LoadScene (scene);
+				SceneManager.Run (0);
+				break;
+			case "quit":
+				return false;
+			default:
+				Console.WriteLine (usage);
+				break;
+			}
+		} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException) {
+			// A command without its argument, or with a wrong one; the scripts' own errors go to the log.
+			Console.WriteLine (usage);
 		}
 		return true;
 	}

@@ -107,9 +107,8 @@ public static class Scenes
 			menu.AddComponent<AudioSource> ();
 		MonoBehaviour c = (MonoBehaviour)menu.AddComponent (type);
 		GameObject stand = Make ("gun stand", "gun");
-		if (main)
-			stand.AddComponent<rotater> ();
 		if (main) {
+			stand.AddComponent<rotater> ();
 			GameObject bear = new GameObject ("bear");
 			Clips (bear, "4LegsBiteAttack", "idle4Legs");
 			c.GetType ().GetField ("bear").SetValue (c, bear);

@@ -112,5 +112,6 @@ public class AS_BulletHiter : MonoBehaviour {
 			// Set before the copy's Start runs, since Start is where the clip is picked.
 			soundCreated.GetComponent<AS_SoundOnHit>().Sounds = Sounds;
 			Destroy(soundCreated, 3);
+			Destroy(soundObject);
 		}
 	}

@@ -48,10 +48,11 @@ public class EnemyAi2 : MonoBehaviour
 	void Start ()
 	{
 		temp2=true;
-		// This local hides the field r, so the field still starts at 0, the same as pr, and the
-		// walk in Update waits for grazing() to pick a different index.
+		// This local hides the field r; pr keeps the spawn point, and the walk in Update waits for
+		// grazing() to pick a different index.
 		int r = UnityEngine.Random.Range (0, grazingpositions.Length);
 		transform.position = grazingpositions [r].transform.position;
+		pr = r;
 		head = false;	legs = false;	body = false;  
 		 
 
@@ -204,8 +205,7 @@ public class EnemyAi2 : MonoBehaviour
 			{
 				if (r != pr && temp2fornextpos == true)
 				{
-					// Y is pinned to -10.44 for both facing and movement, so the arrival test only
-					// passes when the grazing point itself sits at that height.
+					// Y is pinned to -10.44 for facing, movement and the arrival test.
 					transform.LookAt(new Vector3 (grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z));      
 					// positionMoveTime is used as a speed in units per second; a larger value
 					// moves the deer faster.
@@ -214,13 +214,13 @@ public class EnemyAi2 : MonoBehaviour
 					transform.position = Vector3.MoveTowards (transform.position, new Vector3 (grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z), step);
 
 				}
-				if (gameObject.transform.position == grazingpositions[r].transform.position && tempfornextpos == true)
+				if (gameObject.transform.position == new Vector3 (grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z) && tempfornextpos == true)
 				{
 					transform.rotation = Quaternion.Euler (0f, transform.eulerAngles.y, 0f);
 					temp2fornextpos=false;
-					// Setting r to pr stops the walk branch until grazing() picks a new point 5
+					// Setting pr to r stops the walk branch until grazing() picks a new point 5
 					// seconds later.
-					r = pr;
+					pr = r;
 					temp=UnityEngine.Random.Range(0,10);
 					if(temp>5)
 					{
@@ -247,9 +247,8 @@ public class EnemyAi2 : MonoBehaviour
 			anim.Play("run", PlayMode.StopAll);
 			transform.position = Vector3.MoveTowards (transform.position, new Vector3 (endpoint.transform.position.x, -10.44f, endpoint.transform.position.z), step);
 
-			// Exact equality works because MoveTowards lands on the target exactly, but only if
-			// endpoint's own Y is -10.44.
-			if (gameObject.transform.position == endpoint.transform.position && wincanvas.activeSelf==false && temp2==true)
+			// Exact equality works because MoveTowards lands on the target exactly.
+			if (gameObject.transform.position == new Vector3 (endpoint.transform.position.x, -10.44f, endpoint.transform.position.z) && wincanvas.activeSelf==false && temp2==true)
 			{
 
 				pausebutton.SetActive(false);shootbutton.SetActive(false);zoombutton.SetActive(false);
@@ -462,7 +461,7 @@ public class EnemyAi2 : MonoBehaviour
 
 		 if(PlayerPrefs.GetInt("currentlevel") == 6)
 		 {
-		   if(body && killscount>1)
+		   if(body && !head && !legs && killscount>1)
 		   {
 			   temp2=false;
 			   GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");

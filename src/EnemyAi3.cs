@@ -48,6 +48,7 @@ public class EnemyAi3 : MonoBehaviour {
 		// Spawns at a random grazing spot, so grazingpositions must not be empty.
 		int a = Random.Range(0,grazingpositions.Length);
 		transform.position = grazingpositions[a].transform.position;
+		pr=a;
 		head=false;
 		legs=false;
 		body=false;
@@ -141,15 +142,15 @@ public class EnemyAi3 : MonoBehaviour {
 					anim.Play("walk",PlayMode.StopAll); 
 					transform.position = Vector3.MoveTowards(transform.position, new Vector3(grazingpositions[r].transform.position.x,-10.44f,grazingpositions[r].transform.position.z), step);	
 				}
-				// Compares the exact position, including y, against the marker. tempfornextpos
-				// lets this block run only once per grazing call.
-				if(gameObject.transform.position==grazingpositions[r].transform.position&&tempfornextpos){
+				// Compares against the marker at the walk height. tempfornextpos lets this block run
+				// only once per grazing call.
+				if(gameObject.transform.position==new Vector3(grazingpositions[r].transform.position.x,-10.44f,grazingpositions[r].transform.position.z)&&tempfornextpos){
 					transform.rotation=Quaternion.Euler(0,transform.eulerAngles.y,0);
 					
 					temp2fornextpos=false;
-					// After this, r equals pr, so the walk branch in Update stays idle until the
-					// next grazing call picks a new spot.
-					r=pr;
+					// After this, pr holds the spot reached, so the walk branch in Update stays idle
+					// until the next grazing call picks a new spot.
+					pr=r;
 					anim.Play("idle1",PlayMode.StopAll);
 					// The animal idles for 5 seconds before picking the next spot.
 					Invoke("grazing",5);
@@ -166,7 +167,7 @@ public class EnemyAi3 : MonoBehaviour {
 			transform.position = Vector3.MoveTowards(transform.position, new Vector3(endpoint.transform.position.x,-10.44f,endpoint.transform.position.z), step);
 			// Checking the win canvas keeps the loss screen from appearing after the level is
 			// already won.
-			if(gameObject.transform.position==endpoint.transform.position&&!wincanvas.activeSelf){
+			if(gameObject.transform.position==new Vector3(endpoint.transform.position.x,-10.44f,endpoint.transform.position.z)&&!wincanvas.activeSelf){
 				pausebutton.SetActive(false);
 				shootbutton.SetActive(false);
 				zoombutton.SetActive(false);
@@ -337,7 +338,7 @@ public class EnemyAi3 : MonoBehaviour {
 				}
 			}
 		}else if(PlayerPrefs.GetInt("currentlevel")==6){
-			if(body&&killscount>1){
+			if(body&&!head&&!legs&&killscount>1){
 				GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
 				GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
 				GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled=false;

@@ -57,6 +57,7 @@ public class EnemyAi4 : MonoBehaviour {
         // The zebra starts at a random grazing spot. The array must not be empty.
         int a = Random.Range(0, grazingpositions.Length);
         transform.position = grazingpositions[a].transform.position;
+        pr = a;
         head = false;
         legs = false;
         body = false;
@@ -143,9 +144,9 @@ public class EnemyAi4 : MonoBehaviour {
     void grazing()
     {
         r = Random.Range(0, grazingpositions.Length);
-        // pr keeps its default of 0 in this class, so these retries steer away from index 0. If
-        // all six draws still hit it, temp2fornextpos stays false and the zebra stays put until
-        // the next pick.
+        // pr holds the spot the zebra stands at, so these retries steer away from it. If all six
+        // draws still hit it, temp2fornextpos stays false and the zebra stays put until the next
+        // pick.
         if (r == pr)
         {
             r = Random.Range(0, grazingpositions.Length);
@@ -211,18 +212,16 @@ public class EnemyAi4 : MonoBehaviour {
                     }
                     transform.position = Vector3.MoveTowards(transform.position, new Vector3(grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z), speed);
                 }
-                // Vector3 == allows a tiny tolerance, and MoveTowards lands exactly on the target.
-                // Because height is pinned at -10.44 while moving, arrival only registers when the
-                // grazing spot itself sits at that height.
-                if (gameObject.transform.position == grazingpositions[r].transform.position && tempfornextpos == true)
+                // Vector3 == allows a tiny tolerance, and MoveTowards lands exactly on the target,
+                // at the pinned height of -10.44.
+                if (gameObject.transform.position == new Vector3(grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z) && tempfornextpos == true)
                 {
                     transform.rotation = Quaternion.Euler(0, transform.eulerAngles.y, 0);
                     temp2fornextpos = false;
                     temp2 = Random.Range(0, 3);
                     temp = Random.Range(0, 3);
-                    // Setting r back to pr stops the walk branch above until grazing picks a new
-                    // spot.
-                    r = pr;
+                    // Setting pr to r stops the walk branch above until grazing picks a new spot.
+                    pr = r;
                     temp = Random.Range(0, 3);
                     if (temp == 0)
                     {
@@ -252,10 +251,9 @@ public class EnemyAi4 : MonoBehaviour {
             anim.Play("galop", PlayMode.StopAll);
             transform.position = Vector3.MoveTowards(transform.position, new Vector3(endpoint.transform.position.x, -10.44f, endpoint.transform.position.z), speed);
 
-            // Pinned height again means the exit only counts as reached when the endpoint sits at
-            // -10.44. The wincanvas and temp3 checks stop a zebra that flees after the goal is met
-            // from showing the lose screen.
-            if (gameObject.transform.position == endpoint.transform.position && wincanvas.activeSelf==false && temp3==true)
+            // Arrival is checked at the pinned height again. The wincanvas and temp3 checks stop a
+            // zebra that flees after the goal is met from showing the lose screen.
+            if (gameObject.transform.position == new Vector3(endpoint.transform.position.x, -10.44f, endpoint.transform.position.z) && wincanvas.activeSelf==false && temp3==true)
             {
                 pausebutton.SetActive(false);
                 shootbutton.SetActive(false);
@@ -472,7 +470,7 @@ public class EnemyAi4 : MonoBehaviour {
         else if (PlayerPrefs.GetInt("currentlevel") == 6)
         {
 
-            if (body == true && killscount > 1)
+            if (body == true && head == false && legs == false && killscount > 1)
             {
 
 

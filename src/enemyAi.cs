@@ -21,6 +21,7 @@ public class enemyAi : MonoBehaviour
     bool tempfornextpos;
     bool temp2fornextpos;
     bool run;
+    bool reached;
     public int TotalNumberOfKillsForLevel;
     public GameObject wincanvas;
     public GameObject LooseCanvas;
@@ -58,6 +59,7 @@ public class enemyAi : MonoBehaviour
         // escape endpoint for the whole level.
         int q = Random.Range(0, grazingpositions.Length);
         transform.position = grazingpositions[q].transform.position;
+        pr = q;
         this.q = Random.Range(0, endpoint.Length);
         head = false;
         legs = false;
@@ -193,16 +195,15 @@ public class enemyAi : MonoBehaviour
                     transform.position = Vector3.MoveTowards(transform.position, new Vector3(grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z), speed2);
 
                 }
-                // Vector3 == is an approximate match. Because the bear is moved to y = -10.44,
-                // this only succeeds if the spot itself sits at that height.
-                if (gameObject.transform.position == grazingpositions[r].transform.position && tempfornextpos == true)
+                // Vector3 == is an approximate match, against the spot at the walk height.
+                if (gameObject.transform.position == new Vector3(grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z) && tempfornextpos == true)
                 {
                     // Removes any pitch or roll that LookAt added, so the bear stands level while
                     // idle.
                     transform.rotation = Quaternion.Euler(0f, transform.eulerAngles.y, 0f);
 
                     temp2fornextpos = false;
-                    r = pr;
+                    pr = r;
                     anim.Play("idle4Legs", PlayMode.StopAll);
                     Invoke("grazing", 5);
 
@@ -221,13 +222,16 @@ public class enemyAi : MonoBehaviour
             float speed = runspeed * Time.deltaTime;
             anim.Play("run", PlayMode.StopAll);
             transform.position = Vector3.MoveTowards(transform.position, new Vector3(endpoint[q].transform.position.x, -10.44f, endpoint[q].transform.position.z), speed);
-            // Same height rule as grazing: the endpoint must sit at y = -10.44 for arrival to
-            // register. While the bear stays here with run still true, this block runs every
-            // frame.
-            if (gameObject.transform.position == endpoint[q].transform.position)
+            // Same height rule as grazing. While the bear stays here with run still true, this
+            // block runs every frame, but counts the bear once.
+            if (gameObject.transform.position == new Vector3(endpoint[q].transform.position.x, -10.44f, endpoint[q].transform.position.z))
             {
-                numberofenemiesreach++;
-                Debug.Log(numberofenemiesreach);
+                if (!reached)
+                {
+                    reached = true;
+                    numberofenemiesreach++;
+                    Debug.Log(numberofenemiesreach);
+                }
                 // Reaching three loses the level, unless the win screen is already up.
                 if (numberofenemiesreach>=3 && wincanvas.activeSelf == false)
                 {
@@ -431,7 +435,7 @@ public class enemyAi : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("currentlevel") == 6)
         {
-            if (body == true && killscount > 1)
+            if (body == true && head == false && legs == false && killscount > 1)
             {
                 GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");

@@ -159,6 +159,7 @@ public class JobTests
 		Assert.True (Get<AudioSource> ("SoundHit(Clone)").isPlaying);
 		Do ("wait 3");
 		Assert.Null (Find ("SoundHit(Clone)"));
+		Assert.Null (Find ("SoundHit"));
 	}
 
 	[Theory]

@@ -25,7 +25,7 @@ public class RuleTests
 			(3, "head", "none", 0), (3, "BEAR head", "win", 0), (3, "legs legs BEAR", "lose", 0),
 			(4, "legs", "none", 0), (4, "BEAR legs", "win", 0), (4, "head head BEAR", "lose", 0),
 			(5, "head BEAR", "none", 0), (5, "legs head", "win", 0), (5, "head head BEAR", "lose", 0),
-			(6, "BEAR", "none", 0), (6, "head BEAR", "win", 0), (6, "head legs head", "lose", 0),
+			(6, "BEAR", "none", 0), (6, "BEAR BEAR", "win", 0), (6, "head legs head", "lose", 0),
 			(7, "BEAR head", "none", 0), (7, "legs BEAR", "win", 0), (7, "BEAR BEAR BEAR", "lose", 0),
 			(8, "legs BEAR head", "win", 0), (8, "head head BEAR", "lose", 0),
 		};
@@ -52,19 +52,68 @@ public class RuleTests
 		Assert.Equal (win && level == 8 ? 1 : 0, PlayerPrefs.GetInt (next));
 	}
 
+	// Markers at another height than the walk height of -10.44.
+	static void Raise (string markers)
+	{
+		foreach (GameObject o in UnityEngine.SceneManagement.SceneManager.objects.Where (o => o.name.StartsWith (markers)))
+			o.transform.position = new Vector3 (o.transform.position.x, 0, o.transform.position.z);
+	}
+
 	[Theory]
-	[InlineData (1)]
-	[InlineData (3)]
-	[InlineData (5)]
-	[InlineData (7)]
-	public void AnAnimalThatEscapesLosesTheLevel (int scene)
+	[InlineData (1, false)]
+	[InlineData (3, false)]
+	[InlineData (5, false)]
+	[InlineData (7, false)]
+	[InlineData (1, true)]
+	[InlineData (3, true)]
+	[InlineData (5, true)]
+	[InlineData (7, true)]
+	public void AnAnimalThatEscapesLosesTheLevel (int scene, bool raised)
 	{
 		Open (scene, ("currentlevel", 3));
+		if (raised)
+			Raise ("endpoint");
 		string log = Log ("shoot miss", "wait 10");
 		Assert.True (Find ("LooseCanvas").activeSelf);
 		Assert.False (Find ("wincanvas").activeSelf);
 		Assert.Contains ("ad:", log);
 		Assert.False (Get<FPSController> ("player").enabled || Get<GunHanddle> ("player").enabled || Get<FPSInputController> ("player").enabled);
+	}
+
+	// The bears lose only once all three have escaped or died; one escape counts once.
+	[Fact]
+	public void OneBearThatEscapesDoesNotLoseTheLevel ()
+	{
+		Open (1, ("currentlevel", 3));
+		Find ("bear 1").SendMessage ("hear");
+		Do ("wait 10");
+		Assert.True (Find ("bear 1").transform.position == Find ("endpoint[0]").transform.position);
+		Assert.False (Find ("LooseCanvas").activeSelf);
+		Do ("shoot miss", "wait 10");
+		Assert.True (Find ("LooseCanvas").activeSelf);
+	}
+
+	// Grazing goes on from spot to spot, back to a spot left before, whatever the markers' height.
+	[Theory]
+	[InlineData (1)]
+	[InlineData (3)]
+	[InlineData (5)]
+	[InlineData (7)]
+	public void AnimalsGrazeBackToASpotLeftBefore (int scene)
+	{
+		Open (scene);
+		Raise ("grazingpositions");
+		Vector3 home = Find ("grazingpositions[0]").transform.position;
+		Dictionary<MonoBehaviour, string> path = Host.Animals ().ToDictionary (a => a, a => "");
+		for (int i = 0; i < 600 && !path.Values.Any (p => p.Contains ("x0x")); i++) {
+			Do ("wait 0.5");
+			foreach (MonoBehaviour a in path.Keys.ToList ()) {
+				string at = new Vector3 (a.transform.position.x, 0, a.transform.position.z) == home ? "0" : "x";
+				if (!path [a].EndsWith (at))
+					path [a] += at;
+			}
+		}
+		Assert.Contains (path.Values, p => p.Contains ("x0x"));
 	}
 
 	[Theory]

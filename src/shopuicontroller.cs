@@ -261,6 +261,7 @@ public class shopuicontroller : MonoBehaviour {
 					{
 						PlayerPrefs.SetInt("gunonepower",1);
 						gunonepower=1;
+						purchasetext.text="1200";
 						// The price is subtracted from the stored pref, not from t, and t is then
 						// reloaded so the labels show the saved value. Example: 1300 cash minus
 						// 1000 leaves 300 in every totalCash label.
@@ -287,6 +288,7 @@ public class shopuicontroller : MonoBehaviour {
 					{
 						PlayerPrefs.SetInt("gunonepower",2);
 						gunonepower=2;
+						purchasetext.text="1500";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1200);
 						GunOneBars[0].GetComponent("EnergyBar").SendMessage("power",85);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -308,6 +310,7 @@ public class shopuicontroller : MonoBehaviour {
 					{
 						PlayerPrefs.SetInt("gunonepower",3);
 						gunonepower=3;
+						purchasetext.text="Max";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1500);
 						GunOneBars[0].GetComponent("EnergyBar").SendMessage("power",100);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -333,6 +336,7 @@ public class shopuicontroller : MonoBehaviour {
 					{
 						PlayerPrefs.SetInt("gunonestabiity",1);
 						gunonestabiity=1;
+						purchasetext.text="1200";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1000);
 						GunOneBars[1].GetComponent("EnergyBar").SendMessage("stability",60);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -354,6 +358,7 @@ public class shopuicontroller : MonoBehaviour {
 					{
 						PlayerPrefs.SetInt("gunonestabiity",2);
 						gunonestabiity=2;
+						purchasetext.text="1500";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1200);
 						GunOneBars[1].GetComponent("EnergyBar").SendMessage("stability",80);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -374,6 +379,7 @@ public class shopuicontroller : MonoBehaviour {
 					{
 						PlayerPrefs.SetInt("gunonestabiity",3);
 						gunonestabiity=3;
+						purchasetext.text="Max";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1500);
 						GunOneBars[1].GetComponent("EnergyBar").SendMessage("stability",100);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -398,6 +404,7 @@ public class shopuicontroller : MonoBehaviour {
 					{
 						PlayerPrefs.SetInt("gunonezoom",1);
 						gunonezoom=1;
+						purchasetext.text="1300";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1100);
 						GunOneBars[2].GetComponent("EnergyBar").SendMessage("zoom",50);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -419,6 +426,7 @@ public class shopuicontroller : MonoBehaviour {
 					{
 						PlayerPrefs.SetInt("gunonezoom",2);
 						gunonezoom=2;
+						purchasetext.text="1500";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1300);
 						GunOneBars[2].GetComponent("EnergyBar").SendMessage("zoom",75);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -440,6 +448,7 @@ public class shopuicontroller : MonoBehaviour {
 					{
 						PlayerPrefs.SetInt("gunonezoom",3);
 						gunonezoom=3;
+						purchasetext.text="Max";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1500);
 						GunOneBars[2].GetComponent("EnergyBar").SendMessage("zoom",100);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -465,6 +474,7 @@ public class shopuicontroller : MonoBehaviour {
 					{
 						PlayerPrefs.SetInt("gunonebullets",1);
 						gunonebullets=1;
+						purchasetext.text="1300";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1200);
 						GunOneBars[3].GetComponent("EnergyBar").SendMessage("bullets",75);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -485,6 +495,7 @@ public class shopuicontroller : MonoBehaviour {
 					{
 						PlayerPrefs.SetInt("gunonebullets",2);
 						gunonebullets=2;
+						purchasetext.text="1400";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1300);
 						GunOneBars[3].GetComponent("EnergyBar").SendMessage("bullets",90);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -506,6 +517,7 @@ public class shopuicontroller : MonoBehaviour {
 					{
 						PlayerPrefs.SetInt("gunonebullets",3);
 						gunonebullets=3;
+						purchasetext.text="Max";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1400);
 						GunOneBars[3].GetComponent("EnergyBar").SendMessage("bullets",100);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -541,6 +553,9 @@ public class shopuicontroller : MonoBehaviour {
 		textfx.SetActive(false);
 		canvases[1].enabled=true;
 		gun[0].SetActive(true);
+		purchaseTextLabel.text="Purchase";
+		purchasetext.enabled=true;
+		otherGunsText.enabled=false;
 		if(gun[0].activeSelf==true)
 		{
 		if(gunonepower==0)

@@ -226,6 +226,7 @@ public float minSwipeDistY;
 						
 						PlayerPrefs.SetInt ("gunonepower", 1);
 						gunonepower=1;
+						purchasetext.text = "1200";
 						// Subtracts from the stored value rather than from t, then reloads t from
 						// storage so the field and every cash label show the same number.
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1000);
@@ -253,6 +254,7 @@ public float minSwipeDistY;
 						
 						PlayerPrefs.SetInt ("gunonepower", 2);
 						gunonepower=2;
+						purchasetext.text = "1500";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1200);
 						GunOneBars [0].GetComponent ("EnergyBar").SendMessage ("power", 85);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -274,6 +276,7 @@ public float minSwipeDistY;
 						
 						PlayerPrefs.SetInt ("gunonepower", 3);
 						gunonepower=3;
+						purchasetext.text = "1800";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1500);
 						GunOneBars [0].GetComponent ("EnergyBar").SendMessage ("power", 100);
 						
@@ -301,6 +304,7 @@ public float minSwipeDistY;
 						
 						PlayerPrefs.SetInt ("gunonestabiity", 1);
 						gunonestabiity=1;
+						purchasetext.text = "1200";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1000);
 						// Stability bar ladder is 40, 60, 80, 100 for stages 0 to 3.
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 60);
@@ -323,6 +327,7 @@ public float minSwipeDistY;
 						
 						PlayerPrefs.SetInt ("gunonestabiity", 2);
 						gunonestabiity=2;
+						purchasetext.text = "1500";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1200);
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 80);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -344,6 +349,7 @@ public float minSwipeDistY;
 						
 						PlayerPrefs.SetInt ("gunonestabiity", 3);
 						gunonestabiity=3;
+						purchasetext.text = "1800";
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1500);
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 100);
 						t=PlayerPrefs.GetInt("totalcash");
@@ -369,6 +375,7 @@ public float minSwipeDistY;
 						
 						PlayerPrefs.SetInt ("gunonezoom", 1);
 						gunonezoom=1;
+						purchasetext.text = "1300";
 						
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1100);
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 50);
@@ -391,6 +398,7 @@ public float minSwipeDistY;
 						
 						PlayerPrefs.SetInt ("gunonezoom", 2);
 						gunonezoom=2;
+						purchasetext.text = "1500";
 						
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1300);
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 75);
@@ -415,6 +423,7 @@ public float minSwipeDistY;
 												
 						PlayerPrefs.SetInt ("gunonezoom", 3);
 						gunonezoom=3;
+						purchasetext.text = "1800";
 						
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1500);
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 100);
@@ -443,6 +452,7 @@ public float minSwipeDistY;
 												
 						PlayerPrefs.SetInt ("gunonebullets", 1);
 						gunonebullets=1;
+						purchasetext.text = "1300";
 						
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1200);
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 75);
@@ -467,6 +477,7 @@ public float minSwipeDistY;
 						
 						PlayerPrefs.SetInt ("gunonebullets", 2);
 						gunonebullets=2;
+						purchasetext.text = "1400";
 						
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1300);
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 90);
@@ -491,6 +502,7 @@ public float minSwipeDistY;
 						
 						PlayerPrefs.SetInt ("gunonebullets", 3);
 						gunonebullets=3;
+						purchasetext.text = "1500";
 						
 						PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")-1400);
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 100);
@@ -529,6 +541,9 @@ public float minSwipeDistY;
 		textfx.SetActive (false);
 		canvases [1].enabled = true;
 		gun[0].SetActive(true);
+		purchaseTextLabel.text = "Purchase";
+		purchasetext.enabled = true;
+		otherGunsText.enabled = false;
 		
 		if (gun[0].activeSelf) {
 			if (gunonepower == 0) {
@@ -780,7 +795,7 @@ public float minSwipeDistY;
 	{sounds[1].Play ();
 		canvases [3].enabled = false;
 		canvases [0].enabled = true;
-		textfx.SetActive (false);
+		textfx.SetActive (true);
 		
 		
 	}

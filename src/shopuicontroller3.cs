@@ -156,6 +156,7 @@ public class shopuicontroller3 : MonoBehaviour {
 					if (t > 999) {
 						PlayerPrefs.SetInt ("gunonepower", 1);
 						gunonepower=1;
+						purchasetext.text = "1200";
 						// The deduction reads the balance back from PlayerPrefs rather than using
 						// t. The cached t is then refreshed from the stored value, so the labels
 						// always show what was saved.
@@ -180,6 +181,7 @@ public class shopuicontroller3 : MonoBehaviour {
 					if (t > 1199) {
 						PlayerPrefs.SetInt ("gunonepower", 2);
 						gunonepower=2;
+						purchasetext.text = "1500";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1200);
 
 					GunOneBars [0].GetComponent ("EnergyBar").SendMessage ("power", 85);
@@ -195,6 +197,7 @@ public class shopuicontroller3 : MonoBehaviour {
 					if (t > 1499) {
 						PlayerPrefs.SetInt ("gunonepower", 3);
 						gunonepower=3;
+						purchasetext.text = "1800";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1500);
 
 						GunOneBars [0].GetComponent ("EnergyBar").SendMessage ("power", 100);
@@ -213,6 +216,7 @@ public class shopuicontroller3 : MonoBehaviour {
 					if (t > 999) {
 						PlayerPrefs.SetInt ("gunonestabiity", 1);
 						gunonestabiity=1;
+						purchasetext.text = "1200";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1000);
 
              
@@ -229,6 +233,7 @@ public class shopuicontroller3 : MonoBehaviour {
 					if (t > 1199) {
 						PlayerPrefs.SetInt ("gunonestabiity", 2);
 						gunonestabiity=2;
+						purchasetext.text = "1500";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1200);
 
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 80);
@@ -244,6 +249,7 @@ public class shopuicontroller3 : MonoBehaviour {
 					if (t > 1499) {
 						PlayerPrefs.SetInt ("gunonestabiity", 3);
 						gunonestabiity=3;
+						purchasetext.text = "1800";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1500);
 
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 100);
@@ -264,6 +270,7 @@ public class shopuicontroller3 : MonoBehaviour {
 					if (t > 1099) {
 						PlayerPrefs.SetInt ("gunonezoom", 1);
 						gunonezoom=1;
+						purchasetext.text = "1300";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1100);
 
               
@@ -280,6 +287,7 @@ public class shopuicontroller3 : MonoBehaviour {
 					if (t > 1299) {
 						PlayerPrefs.SetInt ("gunonezoom", 2);
 						gunonezoom=2;
+						purchasetext.text = "1500";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1300);
 
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 75);
@@ -295,6 +303,7 @@ public class shopuicontroller3 : MonoBehaviour {
 					if (t > 1499) {
 						PlayerPrefs.SetInt ("gunonezoom", 3);
 						gunonezoom=3;
+						purchasetext.text = "1800";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1500);
 
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 100);
@@ -313,6 +322,7 @@ public class shopuicontroller3 : MonoBehaviour {
 					if (t > 1199) {
 						PlayerPrefs.SetInt ("gunonebullets", 1);
 						gunonebullets=1;
+						purchasetext.text = "1300";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1200);
 
               
@@ -329,6 +339,7 @@ public class shopuicontroller3 : MonoBehaviour {
 					if (t > 1299) {
 						PlayerPrefs.SetInt ("gunonebullets", 2);
 						gunonebullets=2;
+						purchasetext.text = "1400";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1300);
 
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 90);
@@ -344,6 +355,7 @@ public class shopuicontroller3 : MonoBehaviour {
 					if (t > 1399) {
 						PlayerPrefs.SetInt ("gunonebullets", 3);
 						gunonebullets=3;
+						purchasetext.text = "1500";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1400);
 
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 100);
@@ -378,6 +390,9 @@ public class shopuicontroller3 : MonoBehaviour {
         // gun[0] was just activated, so the activeSelf check below always passes unless a parent
         // object is inactive.
         gun[0].SetActive(true);
+        purchaseTextLabel.text = "Purchase";
+        purchasetext.enabled = true;
+        otherGunsText.enabled = false;
 
         if (gun[0].activeSelf)
         {
@@ -695,7 +710,7 @@ public class shopuicontroller3 : MonoBehaviour {
         sounds[1].Play();
         canvases[3].enabled = false;
         canvases[0].enabled = true;
-            textfx.SetActive(false);
+            textfx.SetActive(true);
 	}
 	public void soundonoff ()
 	{

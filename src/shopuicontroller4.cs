@@ -212,6 +212,7 @@ public class shopuicontroller4 : MonoBehaviour {
 					if (t > 999) {
 						PlayerPrefs.SetInt ("gunonepower", 1);
 						gunonepower=1;
+						purchasetext.text = "1200";
 						// Reads the stored cash again instead of using t, then reloads t from
 						// storage so the on-screen total matches what was saved.
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1000);
@@ -234,6 +235,7 @@ public class shopuicontroller4 : MonoBehaviour {
 								
 						PlayerPrefs.SetInt ("gunonepower", 2);
 						gunonepower=2;
+						purchasetext.text = "1500";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1200);
 						GunOneBars [0].GetComponent ("EnergyBar").SendMessage ("power", 85);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -251,6 +253,7 @@ public class shopuicontroller4 : MonoBehaviour {
 					if (t > 1499) {
 						PlayerPrefs.SetInt ("gunonepower", 3);
 						gunonepower=3;
+						purchasetext.text = "1800";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1500);
 						GunOneBars [0].GetComponent ("EnergyBar").SendMessage ("power", 100);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -268,6 +271,7 @@ public class shopuicontroller4 : MonoBehaviour {
 					if (t > 999) {
 						PlayerPrefs.SetInt ("gunonestabiity", 1);
 						gunonestabiity=1;
+						purchasetext.text = "1200";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1000);
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 60);
 
@@ -284,6 +288,7 @@ public class shopuicontroller4 : MonoBehaviour {
 
 						PlayerPrefs.SetInt ("gunonestabiity", 2);
 						gunonestabiity=2;
+						purchasetext.text = "1500";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1200);
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 80);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -299,6 +304,7 @@ public class shopuicontroller4 : MonoBehaviour {
 
 						PlayerPrefs.SetInt ("gunonestabiity", 3);
 						gunonestabiity=3;
+						purchasetext.text = "1800";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1500);
 						GunOneBars [1].GetComponent ("EnergyBar").SendMessage ("stability", 100);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -317,6 +323,7 @@ public class shopuicontroller4 : MonoBehaviour {
 
 						PlayerPrefs.SetInt ("gunonezoom", 1);
 						gunonezoom=1;
+						purchasetext.text = "1300";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1100);
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 50);
 
@@ -333,6 +340,7 @@ public class shopuicontroller4 : MonoBehaviour {
 
 						PlayerPrefs.SetInt ("gunonezoom", 2);
 						gunonezoom=2;
+						purchasetext.text = "1500";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1300);
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 75);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -348,6 +356,7 @@ public class shopuicontroller4 : MonoBehaviour {
 
 						PlayerPrefs.SetInt ("gunonezoom", 3);
 						gunonezoom=3;
+						purchasetext.text = "1800";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1500);
 						GunOneBars [2].GetComponent ("EnergyBar").SendMessage ("zoom", 100);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -366,6 +375,7 @@ public class shopuicontroller4 : MonoBehaviour {
 
 						PlayerPrefs.SetInt ("gunonebullets", 1);
 						gunonebullets=1;
+						purchasetext.text = "1300";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1200);
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 75);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -381,6 +391,7 @@ public class shopuicontroller4 : MonoBehaviour {
 
 						PlayerPrefs.SetInt ("gunonebullets", 2);
 						gunonebullets=2;
+						purchasetext.text = "1400";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1300);
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 90);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -396,6 +407,7 @@ public class shopuicontroller4 : MonoBehaviour {
 
 						PlayerPrefs.SetInt ("gunonebullets", 3);
 						gunonebullets=3;
+						purchasetext.text = "1500";
 						PlayerPrefs.SetInt ("totalcash", PlayerPrefs.GetInt ("totalcash") - 1400);
 						GunOneBars [3].GetComponent ("EnergyBar").SendMessage ("bullets", 100);
 						t = PlayerPrefs.GetInt ("totalcash");
@@ -427,6 +439,9 @@ public class shopuicontroller4 : MonoBehaviour {
 		textfx.SetActive(false);
 		canvases [1].enabled = true;
 		gun [0].SetActive (true);
+		purchaseTextLabel.text = "Purchase";
+		purchasetext.enabled = true;
+		otherGunsText.enabled = false;
 
 		// Always true here, because gun 0 was activated on the line above.
 		if (gun [0].activeSelf) {
@@ -703,7 +718,7 @@ public class shopuicontroller4 : MonoBehaviour {
 		sounds [1].Play ();
 		canvases [3].enabled = false;
 		canvases [0].enabled = true;
-		textfx.SetActive (false);
+		textfx.SetActive (true);
 
 	}
 

@@ -156,17 +156,17 @@ public class RuleTests
 	}
 
 	[Theory]
-	[InlineData (0, "power", "gunonepower", 0, 1000, 1, false, 0, 1, 70, false)]
-	[InlineData (0, "power", "gunonepower", 0, 999, 1, false, 999, 0, 60, true)]
-	[InlineData (0, "bullets", "gunonebullets", 2, 1400, 1, false, 0, 3, 100, false)]
-	[InlineData (0, "stability", "gunonestabiity", 3, 5000, 1, false, 5000, 3, 100, false)]
-	[InlineData (0, "power", "gunonepower", 0, 9000, 1, true, 9000, 0, 85, true)]
-	[InlineData (2, "power", "gunonepower", 0, 2200, 2, false, 0, 2, 85, false)]
-	[InlineData (4, "stability", "gunonestabiity", 1, 2699, 2, false, 1499, 2, 80, true)]
-	[InlineData (6, "zoom", "gunonezoom", 0, 2400, 2, false, 0, 2, 75, false)]
-	[InlineData (6, "bullets", "gunonebullets", 3, 5000, 1, false, 5000, 3, 100, false)]
-	[InlineData (4, "zoom", "gunonezoom", 0, 9000, 1, true, 9000, 0, 78, true)]
-	public void PurchaseChargesTheNextTierOrRefuses (int scene, string stat, string key, int tier, int cash, int presses, bool otherRifle, int cashAfter, int tierAfter, int bar, bool refused)
+	[InlineData (0, "power", "gunonepower", 0, 1000, 1, false, 0, 1, 70, false, "1200")]
+	[InlineData (0, "power", "gunonepower", 0, 999, 1, false, 999, 0, 60, true, "1000")]
+	[InlineData (0, "bullets", "gunonebullets", 2, 1400, 1, false, 0, 3, 100, false, "Max")]
+	[InlineData (0, "stability", "gunonestabiity", 3, 5000, 1, false, 5000, 3, 100, false, "Max")]
+	[InlineData (0, "power", "gunonepower", 0, 9000, 1, true, 9000, 0, 85, true, "1000")]
+	[InlineData (2, "power", "gunonepower", 0, 2200, 2, false, 0, 2, 85, false, "1500")]
+	[InlineData (4, "stability", "gunonestabiity", 1, 2699, 2, false, 1499, 2, 80, true, "1500")]
+	[InlineData (6, "zoom", "gunonezoom", 0, 2400, 2, false, 0, 2, 75, false, "1500")]
+	[InlineData (6, "bullets", "gunonebullets", 3, 5000, 1, false, 5000, 3, 100, false, "1500")]
+	[InlineData (4, "zoom", "gunonezoom", 0, 9000, 1, true, 9000, 0, 78, true, "1100")]
+	public void PurchaseChargesTheNextTierOrRefuses (int scene, string stat, string key, int tier, int cash, int presses, bool otherRifle, int cashAfter, int tierAfter, int bar, bool refused, string price)
 	{
 		Open (scene, (key, tier), ("totalcash", cash));
 		string[] buttons = { "powerbutton", "Stabilitybutton", "Zoombutton", "Bulletsbutton" };
@@ -181,6 +181,22 @@ public class RuleTests
 		Assert.Equal (bar, Bar (stat));
 		Assert.Equal (refused, Get<Animator> ("cash").GetBool ("on"));
 		Assert.Equal (refused, Sounds ("menu") [3].isPlaying);
+		Assert.Equal (price, Text ("purchasetext"));
+	}
+
+	// Left on another rifle, the shop opens again on the first one, with its label and price.
+	[Theory]
+	[InlineData (0)]
+	[InlineData (2)]
+	[InlineData (4)]
+	[InlineData (6)]
+	public void ShopReopensOnTheFirstRifle (int scene)
+	{
+		Open (scene);
+		Do ("click Shop", "click nextgunbutton", "click shopback", "click Shop");
+		Assert.Equal ("Purchase 1000", Text ("purchaseTextLabel") + " " + Text ("purchasetext"));
+		Assert.True (Get<Text> ("purchasetext").enabled);
+		Assert.False (Get<Text> ("otherGunsText").enabled);
 	}
 
 	[Theory]

@@ -56,7 +56,7 @@ public class EnemyAi2 : MonoBehaviour
 		head = false;	legs = false;	body = false;  
 		 
 
-		Time.timeScale = 1; Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Time.timeScale = 1; Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		// Static count shared by all deer; each deer's Start sets it back to 0 when the level
 		// loads.

@@ -54,7 +54,7 @@ public class EnemyAi3 : MonoBehaviour {
 		body=false;
 		// Restores normal time speed and keeps the screen awake for the whole level.
 		Time.timeScale=1;
-		Screen.sleepTimeout=(int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		killscount=0;
 		uicamera.enabled=false;
 		uicamer2.enabled=false;

@@ -97,8 +97,7 @@ public class shopuicontroller : MonoBehaviour {
 		{
 			LevelButtons[3].image.sprite=LevelButtonSprite[6];
 		}
-		// -1 matches SleepTimeout.NeverSleep, so the screen stays on while the menu is open.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		gunposition=GameObject.FindGameObjectWithTag("gun").transform.rotation;
 		// Restores normal time in case the previous scene left the game paused or slowed.
 		Time.timeScale=1f;

@@ -59,9 +59,7 @@ public float minSwipeDistY;
 	
 	{
 		bear.SetActive (false);
-		// -1 is the value of SleepTimeout.NeverSleep, so the screen stays lit while the menu is
-		// open.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		
 		// Requires exactly one active object tagged "gun" at start. Otherwise the lookup returns

@@ -30,7 +30,7 @@ public class shopuicontroller3 : MonoBehaviour {
     // Use this for initialization
     void Start () {
         bear.SetActive(false);
-            Screen.sleepTimeout = -1;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// This saves the starting rotation of the object tagged "gun". nextgunbutton and
 		// previousgunbutton restore it, so a gun the player has turned is reset before the next
 		// one is shown.

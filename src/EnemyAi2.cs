@@ -14,8 +14,8 @@ public class EnemyAi2 : MonoBehaviour
 	public int positionMoveTime;
 
 	private Animation anim;
-	private int r;
-	private int pr;
+	private int nextpos;
+	private int prevpos;
 	private bool death;
 	private bool tempfornextpos;
 	private bool temp2fornextpos;
@@ -48,11 +48,11 @@ public class EnemyAi2 : MonoBehaviour
 	void Start ()
 	{
 		temp2=true;
-		// This local hides the field r; pr keeps the spawn point, and the walk in Update waits for
-		// grazing() to pick a different index.
-		int r = UnityEngine.Random.Range (0, grazingpositions.Length);
-		transform.position = grazingpositions [r].transform.position;
-		pr = r;
+		// prevpos keeps the spawn point, and the walk in Update waits for grazing() to pick a
+		// different index.
+		int spawn = UnityEngine.Random.Range (0, grazingpositions.Length);
+		transform.position = grazingpositions [spawn].transform.position;
+		prevpos = spawn;
 		head = false;	legs = false;	body = false;  
 		 
 
@@ -146,36 +146,36 @@ public class EnemyAi2 : MonoBehaviour
 	void grazing()
 	{
 		 // Up to seven draws try to avoid repeating the previous point; with one grazing position
-		 // r always equals pr and the deer never walks.
-		 r = UnityEngine.Random.Range (0, grazingpositions.Length);
+		 // nextpos always equals prevpos and the deer never walks.
+		 nextpos = UnityEngine.Random.Range (0, grazingpositions.Length);
 
-		if(r==pr)
+		if(nextpos==prevpos)
 		{
-			r = UnityEngine.Random.Range (0, grazingpositions.Length);
-		}
-
-		if(r==pr)
-		{
-			r = UnityEngine.Random.Range (0, grazingpositions.Length);
-		}
-		if(r==pr)
-		{
-			r = UnityEngine.Random.Range (0, grazingpositions.Length);
-		}
-		if(r==pr)
-		{
-			r = UnityEngine.Random.Range (0, grazingpositions.Length);
-		}
-		if(r==pr)
-		{
-			r = UnityEngine.Random.Range (0, grazingpositions.Length);
-		}
-		if(r==pr)
-		{
-			r = UnityEngine.Random.Range (0, grazingpositions.Length);
+			nextpos = UnityEngine.Random.Range (0, grazingpositions.Length);
 		}
 
-			if(r!=pr)
+		if(nextpos==prevpos)
+		{
+			nextpos = UnityEngine.Random.Range (0, grazingpositions.Length);
+		}
+		if(nextpos==prevpos)
+		{
+			nextpos = UnityEngine.Random.Range (0, grazingpositions.Length);
+		}
+		if(nextpos==prevpos)
+		{
+			nextpos = UnityEngine.Random.Range (0, grazingpositions.Length);
+		}
+		if(nextpos==prevpos)
+		{
+			nextpos = UnityEngine.Random.Range (0, grazingpositions.Length);
+		}
+		if(nextpos==prevpos)
+		{
+			nextpos = UnityEngine.Random.Range (0, grazingpositions.Length);
+		}
+
+			if(nextpos!=prevpos)
 			{
 			
 			temp2fornextpos=true;
@@ -203,24 +203,24 @@ public class EnemyAi2 : MonoBehaviour
 		{
 			if (death == false)
 			{
-				if (r != pr && temp2fornextpos == true)
+				if (nextpos != prevpos && temp2fornextpos == true)
 				{
 					// Y is pinned to -10.44 for facing, movement and the arrival test.
-					transform.LookAt(new Vector3 (grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z));      
+					transform.LookAt(new Vector3 (grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z));      
 					// positionMoveTime is used as a speed in units per second; a larger value
 					// moves the deer faster.
 					float step = positionMoveTime * Time.deltaTime;
 					anim.Play("walk", PlayMode.StopAll);
-					transform.position = Vector3.MoveTowards (transform.position, new Vector3 (grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z), step);
+					transform.position = Vector3.MoveTowards (transform.position, new Vector3 (grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z), step);
 
 				}
-				if (gameObject.transform.position == new Vector3 (grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z) && tempfornextpos == true)
+				if (gameObject.transform.position == new Vector3 (grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z) && tempfornextpos == true)
 				{
 					transform.rotation = Quaternion.Euler (0f, transform.eulerAngles.y, 0f);
 					temp2fornextpos=false;
-					// Setting pr to r stops the walk branch until grazing() picks a new point 5
-					// seconds later.
-					pr = r;
+					// Setting prevpos to nextpos stops the walk branch until grazing() picks a new
+					// point 5 seconds later.
+					prevpos = nextpos;
 					temp=UnityEngine.Random.Range(0,10);
 					if(temp>5)
 					{

@@ -14,8 +14,8 @@ public class EnemyAi3 : MonoBehaviour {
 	/// zero.
 	/// </summary>
 	public static int killscount=0;
-	int r;
-	int pr;
+	int nextpos;
+	int prevpos;
 	bool death;
 	bool tempfornextpos;
 	bool temp2fornextpos;
@@ -46,9 +46,9 @@ public class EnemyAi3 : MonoBehaviour {
 
 	void Start () {
 		// Spawns at a random grazing spot, so grazingpositions must not be empty.
-		int a = Random.Range(0,grazingpositions.Length);
-		transform.position = grazingpositions[a].transform.position;
-		pr=a;
+		int spawn = Random.Range(0,grazingpositions.Length);
+		transform.position = grazingpositions[spawn].transform.position;
+		prevpos=spawn;
 		head=false;
 		legs=false;
 		body=false;
@@ -104,24 +104,24 @@ public class EnemyAi3 : MonoBehaviour {
 	void grazing()
 	{
 		
-		// Up to six draws try to avoid picking the spot in pr again; if every draw matches,
+		// Up to six draws try to avoid picking the spot in prevpos again; if every draw matches,
 		// temp2fornextpos stays false and the animal does not walk this round.
-		r = Random.Range(0,grazingpositions.Length);
-		if(r==pr)
-		r = Random.Range(0,grazingpositions.Length);
-		if(r==pr)
-		r = Random.Range(0,grazingpositions.Length);
-		if(r==pr)
-		r = Random.Range(0,grazingpositions.Length);
-		if(r==pr)
-		r = Random.Range(0,grazingpositions.Length);
-		if(r==pr)
-		r = Random.Range(0,grazingpositions.Length);
-		if(r==pr)
-		r = Random.Range(0,grazingpositions.Length);
+		nextpos = Random.Range(0,grazingpositions.Length);
+		if(nextpos==prevpos)
+		nextpos = Random.Range(0,grazingpositions.Length);
+		if(nextpos==prevpos)
+		nextpos = Random.Range(0,grazingpositions.Length);
+		if(nextpos==prevpos)
+		nextpos = Random.Range(0,grazingpositions.Length);
+		if(nextpos==prevpos)
+		nextpos = Random.Range(0,grazingpositions.Length);
+		if(nextpos==prevpos)
+		nextpos = Random.Range(0,grazingpositions.Length);
+		if(nextpos==prevpos)
+		nextpos = Random.Range(0,grazingpositions.Length);
 
 		// Walking is only armed when a different spot was found.
-		if(r!=pr)
+		if(nextpos!=prevpos)
 		temp2fornextpos=true;
 
 		// Arrival is checked whether or not a new spot was chosen.
@@ -133,24 +133,24 @@ public class EnemyAi3 : MonoBehaviour {
 		if(notrun)
 		{
 			if(!death){
-				if(r!=pr&&temp2fornextpos){
+				if(nextpos!=prevpos&&temp2fornextpos){
 					
 					// The target height is fixed at -10.44, so LookAt keeps the body level instead
 					// of pitching towards the marker's own height.
-					transform.LookAt(new Vector3(grazingpositions[r].transform.position.x,-10.44f,grazingpositions[r].transform.position.z));
+					transform.LookAt(new Vector3(grazingpositions[nextpos].transform.position.x,-10.44f,grazingpositions[nextpos].transform.position.z));
 					var step = positionMoveTime*Time.deltaTime;
 					anim.Play("walk",PlayMode.StopAll); 
-					transform.position = Vector3.MoveTowards(transform.position, new Vector3(grazingpositions[r].transform.position.x,-10.44f,grazingpositions[r].transform.position.z), step);	
+					transform.position = Vector3.MoveTowards(transform.position, new Vector3(grazingpositions[nextpos].transform.position.x,-10.44f,grazingpositions[nextpos].transform.position.z), step);	
 				}
 				// Compares against the marker at the walk height. tempfornextpos lets this block run
 				// only once per grazing call.
-				if(gameObject.transform.position==new Vector3(grazingpositions[r].transform.position.x,-10.44f,grazingpositions[r].transform.position.z)&&tempfornextpos){
+				if(gameObject.transform.position==new Vector3(grazingpositions[nextpos].transform.position.x,-10.44f,grazingpositions[nextpos].transform.position.z)&&tempfornextpos){
 					transform.rotation=Quaternion.Euler(0,transform.eulerAngles.y,0);
 					
 					temp2fornextpos=false;
-					// After this, pr holds the spot reached, so the walk branch in Update stays idle
-					// until the next grazing call picks a new spot.
-					pr=r;
+					// After this, prevpos holds the spot reached, so the walk branch in Update stays
+					// idle until the next grazing call picks a new spot.
+					prevpos=nextpos;
 					anim.Play("idle1",PlayMode.StopAll);
 					// The animal idles for 5 seconds before picking the next spot.
 					Invoke("grazing",5);

@@ -11,8 +11,8 @@ public class EnemyAi4 : MonoBehaviour {
     public float runspeed;
     public int positionMoveTime;
     Animation anim;
-    int r;
-    int pr;
+    int nextpos;
+    int prevpos;
     bool death;
     bool tempfornextpos;
     bool temp2fornextpos;
@@ -55,9 +55,9 @@ public class EnemyAi4 : MonoBehaviour {
     {
         temp3 = true;
         // The zebra starts at a random grazing spot. The array must not be empty.
-        int a = Random.Range(0, grazingpositions.Length);
-        transform.position = grazingpositions[a].transform.position;
-        pr = a;
+        int spawn = Random.Range(0, grazingpositions.Length);
+        transform.position = grazingpositions[spawn].transform.position;
+        prevpos = spawn;
         head = false;
         legs = false;
         body = false;
@@ -143,35 +143,35 @@ public class EnemyAi4 : MonoBehaviour {
     /// </summary>
     void grazing()
     {
-        r = Random.Range(0, grazingpositions.Length);
-        // pr holds the spot the zebra stands at, so these retries steer away from it. If all six
-        // draws still hit it, temp2fornextpos stays false and the zebra stays put until the next
-        // pick.
-        if (r == pr)
+        nextpos = Random.Range(0, grazingpositions.Length);
+        // prevpos holds the spot the zebra stands at, so these retries steer away from it. If all
+        // six draws still hit it, temp2fornextpos stays false and the zebra stays put until the
+        // next pick.
+        if (nextpos == prevpos)
         {
-            r = Random.Range(0, grazingpositions.Length);
+            nextpos = Random.Range(0, grazingpositions.Length);
         }
-        if (r == pr)
+        if (nextpos == prevpos)
         {
-            r = Random.Range(0, grazingpositions.Length);
+            nextpos = Random.Range(0, grazingpositions.Length);
         }
-        if (r == pr)
+        if (nextpos == prevpos)
         {
-            r = Random.Range(0, grazingpositions.Length);
+            nextpos = Random.Range(0, grazingpositions.Length);
         }
-        if (r == pr)
+        if (nextpos == prevpos)
         {
-            r = Random.Range(0, grazingpositions.Length);
+            nextpos = Random.Range(0, grazingpositions.Length);
         }
-        if (r == pr)
+        if (nextpos == prevpos)
         {
-            r = Random.Range(0, grazingpositions.Length);
+            nextpos = Random.Range(0, grazingpositions.Length);
         }
-        if (r == pr)
+        if (nextpos == prevpos)
         {
-            r = Random.Range(0, grazingpositions.Length);
+            nextpos = Random.Range(0, grazingpositions.Length);
         }
-        if (r != pr)
+        if (nextpos != prevpos)
         {
             temp2fornextpos = true;
         }
@@ -189,11 +189,11 @@ public class EnemyAi4 : MonoBehaviour {
             if (death == false)
             {
 
-                if (r != pr && temp2fornextpos == true)
+                if (nextpos != prevpos && temp2fornextpos == true)
                 {
                     // Height is pinned at -10.44 so the zebra turns only around its vertical axis
                     // and stays on the ground plane.
-                    transform.LookAt(new Vector3(grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z));
+                    transform.LookAt(new Vector3(grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z));
                     // positionMoveTime is used as units per second. For example, 3 at 60 fps moves
                     // 0.05 units per frame.
                     float speed = positionMoveTime * Time.deltaTime;
@@ -210,18 +210,19 @@ public class EnemyAi4 : MonoBehaviour {
                     {
                         anim.Play("trot", PlayMode.StopAll);
                     }
-                    transform.position = Vector3.MoveTowards(transform.position, new Vector3(grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z), speed);
+                    transform.position = Vector3.MoveTowards(transform.position, new Vector3(grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z), speed);
                 }
                 // Vector3 == allows a tiny tolerance, and MoveTowards lands exactly on the target,
                 // at the pinned height of -10.44.
-                if (gameObject.transform.position == new Vector3(grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z) && tempfornextpos == true)
+                if (gameObject.transform.position == new Vector3(grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z) && tempfornextpos == true)
                 {
                     transform.rotation = Quaternion.Euler(0, transform.eulerAngles.y, 0);
                     temp2fornextpos = false;
                     temp2 = Random.Range(0, 3);
                     temp = Random.Range(0, 3);
-                    // Setting pr to r stops the walk branch above until grazing picks a new spot.
-                    pr = r;
+                    // Setting prevpos to nextpos stops the walk branch above until grazing picks a new
+                    // spot.
+                    prevpos = nextpos;
                     temp = Random.Range(0, 3);
                     if (temp == 0)
                     {

@@ -14,9 +14,9 @@ public class enemyAi : MonoBehaviour
     public float runspeed;
     public int positionMoveTime;
     Animation anim;
-    int r;
-    int pr;
-    int q;
+    int nextpos;
+    int prevpos;
+    int endpointindex;
     bool death;
     bool tempfornextpos;
     bool temp2fornextpos;
@@ -55,12 +55,11 @@ public class enemyAi : MonoBehaviour
     void Start()
     {
         numberofenemiesreach = 0;
-        // This local q only picks the spawn spot. The field q, set on the next line, fixes the
-        // escape endpoint for the whole level.
-        int q = Random.Range(0, grazingpositions.Length);
-        transform.position = grazingpositions[q].transform.position;
-        pr = q;
-        this.q = Random.Range(0, endpoint.Length);
+        int spawn = Random.Range(0, grazingpositions.Length);
+        transform.position = grazingpositions[spawn].transform.position;
+        prevpos = spawn;
+        // The escape endpoint is fixed for the whole level.
+        endpointindex = Random.Range(0, endpoint.Length);
         head = false;
         legs = false;
         body = false;
@@ -134,31 +133,31 @@ public class enemyAi : MonoBehaviour
     }
 
     /// <summary>
-    /// Draws up to seven times for a spot index other than pr. If every draw matches,
+    /// Draws up to seven times for a spot index other than prevpos. If every draw matches,
     /// temp2fornextpos stays false and the bear does not walk this round. A different index is only
     /// possible with at least two spots.
     /// </summary>
     void grazing()
     {
-        r = Random.Range(0, grazingpositions.Length);
-        if (r == pr)
+        nextpos = Random.Range(0, grazingpositions.Length);
+        if (nextpos == prevpos)
         {
-            r = Random.Range(0, grazingpositions.Length);
-            if (r == pr)
+            nextpos = Random.Range(0, grazingpositions.Length);
+            if (nextpos == prevpos)
             {
-                r = Random.Range(0, grazingpositions.Length);
-                if (r == pr)
+                nextpos = Random.Range(0, grazingpositions.Length);
+                if (nextpos == prevpos)
                 {
-                    r = Random.Range(0, grazingpositions.Length);
-                    if (r == pr)
+                    nextpos = Random.Range(0, grazingpositions.Length);
+                    if (nextpos == prevpos)
                     {
-                        r = Random.Range(0, grazingpositions.Length);
-                        if (r == pr)
+                        nextpos = Random.Range(0, grazingpositions.Length);
+                        if (nextpos == prevpos)
                         {
-                            r = Random.Range(0, grazingpositions.Length);
-                            if (r == pr)
+                            nextpos = Random.Range(0, grazingpositions.Length);
+                            if (nextpos == prevpos)
                             {
-                                r = Random.Range(0, grazingpositions.Length);
+                                nextpos = Random.Range(0, grazingpositions.Length);
                             }
                         }
                     }
@@ -166,7 +165,7 @@ public class enemyAi : MonoBehaviour
             }
 
         }
-        if (r != pr)
+        if (nextpos != prevpos)
         {
             temp2fornextpos = true;
         }
@@ -183,27 +182,27 @@ public class enemyAi : MonoBehaviour
         {
             if (death == false)
             {
-                if (r != pr && temp2fornextpos == true)
+                if (nextpos != prevpos && temp2fornextpos == true)
                 {
                     // Targets are flattened to y = -10.44, the height used for both walking and
                     // running.
-                    transform.LookAt(new Vector3(grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z));
+                    transform.LookAt(new Vector3(grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z));
                     // positionMoveTime is used as a speed in units per second.
                     float speed2 = positionMoveTime * Time.deltaTime;
                     anim.Play("walk", PlayMode.StopAll);
 
-                    transform.position = Vector3.MoveTowards(transform.position, new Vector3(grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z), speed2);
+                    transform.position = Vector3.MoveTowards(transform.position, new Vector3(grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z), speed2);
 
                 }
                 // Vector3 == is an approximate match, against the spot at the walk height.
-                if (gameObject.transform.position == new Vector3(grazingpositions[r].transform.position.x, -10.44f, grazingpositions[r].transform.position.z) && tempfornextpos == true)
+                if (gameObject.transform.position == new Vector3(grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z) && tempfornextpos == true)
                 {
                     // Removes any pitch or roll that LookAt added, so the bear stands level while
                     // idle.
                     transform.rotation = Quaternion.Euler(0f, transform.eulerAngles.y, 0f);
 
                     temp2fornextpos = false;
-                    pr = r;
+                    prevpos = nextpos;
                     anim.Play("idle4Legs", PlayMode.StopAll);
                     Invoke("grazing", 5);
 
@@ -218,13 +217,13 @@ public class enemyAi : MonoBehaviour
         }
         else if (run == true && death == false)
         {
-            transform.LookAt(new Vector3(endpoint[q].transform.position.x, -10.44f, endpoint[q].transform.position.z));
+            transform.LookAt(new Vector3(endpoint[endpointindex].transform.position.x, -10.44f, endpoint[endpointindex].transform.position.z));
             float speed = runspeed * Time.deltaTime;
             anim.Play("run", PlayMode.StopAll);
-            transform.position = Vector3.MoveTowards(transform.position, new Vector3(endpoint[q].transform.position.x, -10.44f, endpoint[q].transform.position.z), speed);
+            transform.position = Vector3.MoveTowards(transform.position, new Vector3(endpoint[endpointindex].transform.position.x, -10.44f, endpoint[endpointindex].transform.position.z), speed);
             // Same height rule as grazing. While the bear stays here with run still true, this
             // block runs every frame, but counts the bear once.
-            if (gameObject.transform.position == new Vector3(endpoint[q].transform.position.x, -10.44f, endpoint[q].transform.position.z))
+            if (gameObject.transform.position == new Vector3(endpoint[endpointindex].transform.position.x, -10.44f, endpoint[endpointindex].transform.position.z))
             {
                 if (!reached)
                 {
@@ -530,7 +529,7 @@ public class enemyAi : MonoBehaviour
             }
     }
     /// <summary>
-    /// The bear flees for the rest of the level. A later grazing call only changes r.
+    /// The bear flees for the rest of the level. A later grazing call only changes nextpos.
     /// </summary>
     void hear()
     {

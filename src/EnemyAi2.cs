@@ -17,8 +17,8 @@ public class EnemyAi2 : MonoBehaviour
 	private int nextpos;
 	private int prevpos;
 	private bool death;
-	private bool tempfornextpos;
-	private bool temp2fornextpos;
+	private bool arrivalcheck;
+	private bool walktonextpos;
 	private bool run;
 	private bool notrun=true;
 	public int TotalNumberOfKillsForLevel;
@@ -38,16 +38,16 @@ public class EnemyAi2 : MonoBehaviour
 	private bool loose;
 	public GameObject pausebutton,shootbutton,zoombutton;
 
-	private	int temp;
+	private	int idleclip;
 	/// <summary>
 	/// Static so every deer sees it; died() clears it on a win so a deer reaching endpoint
 	/// afterwards cannot raise the lose screen.
 	/// </summary>
-	static	bool temp2;
+	static	bool notwon;
 
 	void Start ()
 	{
-		temp2=true;
+		notwon=true;
 		// prevpos keeps the spawn point, and the walk in Update waits for grazing() to pick a
 		// different index.
 		int spawn = UnityEngine.Random.Range (0, grazingpositions.Length);
@@ -69,8 +69,8 @@ public class EnemyAi2 : MonoBehaviour
 		targetFoeLevelInfo=GameObject.FindGameObjectWithTag("levelinfo").GetComponent<Text>();
 		anim = gameObject.GetComponent<Animation>();
 
-		temp=UnityEngine.Random.Range(0,10);
-		if(temp>5)
+		idleclip=UnityEngine.Random.Range(0,10);
+		if(idleclip>5)
 		{
 		anim.Play("idle2", PlayMode.StopAll);
 		}
@@ -178,13 +178,13 @@ public class EnemyAi2 : MonoBehaviour
 			if(nextpos!=prevpos)
 			{
 			
-			temp2fornextpos=true;
+			walktonextpos=true;
 			}
 		
 		
 		// Arms the arrival check in Update; without it the deer would rerun the arrival block and
 		// queue grazing() on every frame it stands at the point.
-		tempfornextpos = true;
+		arrivalcheck = true;
 	}
 
 
@@ -203,7 +203,7 @@ public class EnemyAi2 : MonoBehaviour
 		{
 			if (death == false)
 			{
-				if (nextpos != prevpos && temp2fornextpos == true)
+				if (nextpos != prevpos && walktonextpos == true)
 				{
 					// Y is pinned to -10.44 for facing, movement and the arrival test.
 					transform.LookAt(new Vector3 (grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z));      
@@ -214,15 +214,15 @@ public class EnemyAi2 : MonoBehaviour
 					transform.position = Vector3.MoveTowards (transform.position, new Vector3 (grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z), step);
 
 				}
-				if (gameObject.transform.position == new Vector3 (grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z) && tempfornextpos == true)
+				if (gameObject.transform.position == new Vector3 (grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z) && arrivalcheck == true)
 				{
 					transform.rotation = Quaternion.Euler (0f, transform.eulerAngles.y, 0f);
-					temp2fornextpos=false;
+					walktonextpos=false;
 					// Setting prevpos to nextpos stops the walk branch until grazing() picks a new
 					// point 5 seconds later.
 					prevpos = nextpos;
-					temp=UnityEngine.Random.Range(0,10);
-					if(temp>5)
+					idleclip=UnityEngine.Random.Range(0,10);
+					if(idleclip>5)
 					{
 					anim.Play("idle2", PlayMode.StopAll);
 					}
@@ -233,7 +233,7 @@ public class EnemyAi2 : MonoBehaviour
 					
 					Invoke("grazing",5f);
 					
-					tempfornextpos = false;
+					arrivalcheck = false;
 					
 				}
 			}
@@ -248,7 +248,7 @@ public class EnemyAi2 : MonoBehaviour
 			transform.position = Vector3.MoveTowards (transform.position, new Vector3 (endpoint.transform.position.x, -10.44f, endpoint.transform.position.z), step);
 
 			// Exact equality works because MoveTowards lands on the target exactly.
-			if (gameObject.transform.position == new Vector3 (endpoint.transform.position.x, -10.44f, endpoint.transform.position.z) && wincanvas.activeSelf==false && temp2==true)
+			if (gameObject.transform.position == new Vector3 (endpoint.transform.position.x, -10.44f, endpoint.transform.position.z) && wincanvas.activeSelf==false && notwon==true)
 			{
 
 				pausebutton.SetActive(false);shootbutton.SetActive(false);zoombutton.SetActive(false);
@@ -329,7 +329,7 @@ public class EnemyAi2 : MonoBehaviour
 		 {
 		   if(killscount == TotalNumberOfKillsForLevel)
 		   {
-					temp2=false;
+					notwon=false;
 					GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled=false;
@@ -350,7 +350,7 @@ public class EnemyAi2 : MonoBehaviour
 		 {
 		   if(killscount == TotalNumberOfKillsForLevel)
 		   {
-			   temp2=false;
+			   notwon=false;
 			   GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled=false;
@@ -368,7 +368,7 @@ public class EnemyAi2 : MonoBehaviour
 		 {
 		   if(head)
 		   {
-			   temp2=false;
+			   notwon=false;
 			   GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled=false;
@@ -394,7 +394,7 @@ public class EnemyAi2 : MonoBehaviour
 		   // tied to this particular deer.
 		   if(head && killscount>1)
 		   {
-			   temp2=false;
+			   notwon=false;
 			   GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled=false;
@@ -417,7 +417,7 @@ public class EnemyAi2 : MonoBehaviour
 		 {
 		   if(legs && killscount>1)
 		   {
-			   temp2=false;
+			   notwon=false;
 			   GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled=false;
@@ -440,7 +440,7 @@ public class EnemyAi2 : MonoBehaviour
 		 {
 		   if(head && legs)
 		   {
-			   temp2=false;
+			   notwon=false;
 			   GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled=false;
@@ -463,7 +463,7 @@ public class EnemyAi2 : MonoBehaviour
 		 {
 		   if(body && !head && !legs && killscount>1)
 		   {
-			   temp2=false;
+			   notwon=false;
 			   GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled=false;
@@ -486,7 +486,7 @@ public class EnemyAi2 : MonoBehaviour
 		 {
 		   if(body && legs)
 		   {
-			   temp2=false;
+			   notwon=false;
 			   GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled=false;
@@ -508,7 +508,7 @@ public class EnemyAi2 : MonoBehaviour
 		 {
 		   if(head && legs)
 		   {
-			   temp2=false;
+			   notwon=false;
 			   GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
 					GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled=false;

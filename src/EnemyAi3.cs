@@ -17,8 +17,8 @@ public class EnemyAi3 : MonoBehaviour {
 	int nextpos;
 	int prevpos;
 	bool death;
-	bool tempfornextpos;
-	bool temp2fornextpos;
+	bool arrivalcheck;
+	bool walktonextpos;
 	bool run;
 	public int TotalNumberOfKillsForLevel;
 	public GameObject wincanvas;
@@ -105,7 +105,7 @@ public class EnemyAi3 : MonoBehaviour {
 	{
 		
 		// Up to six draws try to avoid picking the spot in prevpos again; if every draw matches,
-		// temp2fornextpos stays false and the animal does not walk this round.
+		// walktonextpos stays false and the animal does not walk this round.
 		nextpos = Random.Range(0,grazingpositions.Length);
 		if(nextpos==prevpos)
 		nextpos = Random.Range(0,grazingpositions.Length);
@@ -122,10 +122,10 @@ public class EnemyAi3 : MonoBehaviour {
 
 		// Walking is only armed when a different spot was found.
 		if(nextpos!=prevpos)
-		temp2fornextpos=true;
+		walktonextpos=true;
 
 		// Arrival is checked whether or not a new spot was chosen.
-		tempfornextpos=true;
+		arrivalcheck=true;
 	}
 	
 	void Update () {
@@ -133,7 +133,7 @@ public class EnemyAi3 : MonoBehaviour {
 		if(notrun)
 		{
 			if(!death){
-				if(nextpos!=prevpos&&temp2fornextpos){
+				if(nextpos!=prevpos&&walktonextpos){
 					
 					// The target height is fixed at -10.44, so LookAt keeps the body level instead
 					// of pitching towards the marker's own height.
@@ -142,19 +142,19 @@ public class EnemyAi3 : MonoBehaviour {
 					anim.Play("walk",PlayMode.StopAll); 
 					transform.position = Vector3.MoveTowards(transform.position, new Vector3(grazingpositions[nextpos].transform.position.x,-10.44f,grazingpositions[nextpos].transform.position.z), step);	
 				}
-				// Compares against the marker at the walk height. tempfornextpos lets this block run
+				// Compares against the marker at the walk height. arrivalcheck lets this block run
 				// only once per grazing call.
-				if(gameObject.transform.position==new Vector3(grazingpositions[nextpos].transform.position.x,-10.44f,grazingpositions[nextpos].transform.position.z)&&tempfornextpos){
+				if(gameObject.transform.position==new Vector3(grazingpositions[nextpos].transform.position.x,-10.44f,grazingpositions[nextpos].transform.position.z)&&arrivalcheck){
 					transform.rotation=Quaternion.Euler(0,transform.eulerAngles.y,0);
 					
-					temp2fornextpos=false;
+					walktonextpos=false;
 					// After this, prevpos holds the spot reached, so the walk branch in Update stays
 					// idle until the next grazing call picks a new spot.
 					prevpos=nextpos;
 					anim.Play("idle1",PlayMode.StopAll);
 					// The animal idles for 5 seconds before picking the next spot.
 					Invoke("grazing",5);
-					tempfornextpos=false;
+					arrivalcheck=false;
 				}
 				
 			}

@@ -14,8 +14,8 @@ public class EnemyAi4 : MonoBehaviour {
     int nextpos;
     int prevpos;
     bool death;
-    bool tempfornextpos;
-    bool temp2fornextpos;
+    bool arrivalcheck;
+    bool walktonextpos;
     bool notrun = true;
     bool run;
     public int TotalNumberOfKillsForLevel;
@@ -39,13 +39,13 @@ public class EnemyAi4 : MonoBehaviour {
     public GameObject pausebutton;
     public GameObject shootbutton;
     public GameObject zoombutton;
-    int temp2;
-    int temp;
+    int walkclip;
+    int idleclip;
     /// <summary>
     /// Static, so a win by any zebra (set false in died) blocks every other zebra's escape from
     /// triggering a loss. Each Start sets it back to true.
     /// </summary>
-    static bool temp3;
+    static bool notwon;
     /// <summary>
     /// Static and shared by all zebras, so it counts kills across the whole level. Every zebra's
     /// Start resets it to 0.
@@ -53,7 +53,7 @@ public class EnemyAi4 : MonoBehaviour {
     public static int killscount=0;
     void Start()
     {
-        temp3 = true;
+        notwon = true;
         // The zebra starts at a random grazing spot. The array must not be empty.
         int spawn = Random.Range(0, grazingpositions.Length);
         transform.position = grazingpositions[spawn].transform.position;
@@ -71,13 +71,13 @@ public class EnemyAi4 : MonoBehaviour {
         // Requires an object tagged "levelinfo" with a Text component. Otherwise this line throws.
         targetFoeLevelInfo = GameObject.FindGameObjectWithTag("levelinfo").GetComponent<Text>();
         anim = gameObject.GetComponent<Animation>();
-        temp2 = Random.Range(0, 3);
-        temp = Random.Range(0, 3);
-        if (temp == 0)
+        walkclip = Random.Range(0, 3);
+        idleclip = Random.Range(0, 3);
+        if (idleclip == 0)
         {
             anim.Play("idleEat", PlayMode.StopAll);
         }
-        else if (temp == 1)
+        else if (idleclip == 1)
         {
             anim.Play("idleBreathe", PlayMode.StopAll);
         }
@@ -145,7 +145,7 @@ public class EnemyAi4 : MonoBehaviour {
     {
         nextpos = Random.Range(0, grazingpositions.Length);
         // prevpos holds the spot the zebra stands at, so these retries steer away from it. If all
-        // six draws still hit it, temp2fornextpos stays false and the zebra stays put until the
+        // six draws still hit it, walktonextpos stays false and the zebra stays put until the
         // next pick.
         if (nextpos == prevpos)
         {
@@ -173,10 +173,10 @@ public class EnemyAi4 : MonoBehaviour {
         }
         if (nextpos != prevpos)
         {
-            temp2fornextpos = true;
+            walktonextpos = true;
         }
 
-        tempfornextpos = true;
+        arrivalcheck = true;
     }
 
     // Update is called once per frame
@@ -189,7 +189,7 @@ public class EnemyAi4 : MonoBehaviour {
             if (death == false)
             {
 
-                if (nextpos != prevpos && temp2fornextpos == true)
+                if (nextpos != prevpos && walktonextpos == true)
                 {
                     // Height is pinned at -10.44 so the zebra turns only around its vertical axis
                     // and stays on the ground plane.
@@ -197,12 +197,12 @@ public class EnemyAi4 : MonoBehaviour {
                     // positionMoveTime is used as units per second. For example, 3 at 60 fps moves
                     // 0.05 units per frame.
                     float speed = positionMoveTime * Time.deltaTime;
-                    Debug.Log(temp2);
-                    if (temp2 == 0)
+                    Debug.Log(walkclip);
+                    if (walkclip == 0)
                     {
                         anim.Play("walk", PlayMode.StopAll);
                     }
-                    else if (temp2 == 1)
+                    else if (walkclip == 1)
                     {
                         anim.Play("walkEat", PlayMode.StopAll);
                     }
@@ -214,21 +214,21 @@ public class EnemyAi4 : MonoBehaviour {
                 }
                 // Vector3 == allows a tiny tolerance, and MoveTowards lands exactly on the target,
                 // at the pinned height of -10.44.
-                if (gameObject.transform.position == new Vector3(grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z) && tempfornextpos == true)
+                if (gameObject.transform.position == new Vector3(grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z) && arrivalcheck == true)
                 {
                     transform.rotation = Quaternion.Euler(0, transform.eulerAngles.y, 0);
-                    temp2fornextpos = false;
-                    temp2 = Random.Range(0, 3);
-                    temp = Random.Range(0, 3);
+                    walktonextpos = false;
+                    walkclip = Random.Range(0, 3);
+                    idleclip = Random.Range(0, 3);
                     // Setting prevpos to nextpos stops the walk branch above until grazing picks a new
                     // spot.
                     prevpos = nextpos;
-                    temp = Random.Range(0, 3);
-                    if (temp == 0)
+                    idleclip = Random.Range(0, 3);
+                    if (idleclip == 0)
                     {
                         anim.Play("idleEat", PlayMode.StopAll);
                     }
-                    else if (temp == 1)
+                    else if (idleclip == 1)
                     {
                         anim.Play("idleBreathe", PlayMode.StopAll);
                     }
@@ -236,11 +236,11 @@ public class EnemyAi4 : MonoBehaviour {
                     {
                         anim.Play("idleLookAround", PlayMode.StopAll);
                     }
-                    // The zebra rests 5 s before choosing the next spot. Clearing tempfornextpos
+                    // The zebra rests 5 s before choosing the next spot. Clearing arrivalcheck
                     // stops this block from re-arming the Invoke every frame while it stands
                     // there.
                     Invoke("grazing", 5);
-                    tempfornextpos = false;
+                    arrivalcheck = false;
                 }
 
             }
@@ -252,9 +252,9 @@ public class EnemyAi4 : MonoBehaviour {
             anim.Play("galop", PlayMode.StopAll);
             transform.position = Vector3.MoveTowards(transform.position, new Vector3(endpoint.transform.position.x, -10.44f, endpoint.transform.position.z), speed);
 
-            // Arrival is checked at the pinned height again. The wincanvas and temp3 checks stop a
-            // zebra that flees after the goal is met from showing the lose screen.
-            if (gameObject.transform.position == new Vector3(endpoint.transform.position.x, -10.44f, endpoint.transform.position.z) && wincanvas.activeSelf==false && temp3==true)
+            // Arrival is checked at the pinned height again. The wincanvas and notwon checks stop
+            // a zebra that flees after the goal is met from showing the lose screen.
+            if (gameObject.transform.position == new Vector3(endpoint.transform.position.x, -10.44f, endpoint.transform.position.z) && wincanvas.activeSelf==false && notwon==true)
             {
                 pausebutton.SetActive(false);
                 shootbutton.SetActive(false);
@@ -267,12 +267,12 @@ public class EnemyAi4 : MonoBehaviour {
                 uicamer2.enabled = true;
                 fpscamera.enabled = false;
                 uibear.SetActive(true);
-                int sam = UnityEngine.Random.Range(0, 3);
-                if (sam == 0)
+                int clip = UnityEngine.Random.Range(0, 3);
+                if (clip == 0)
                 {
                     anim.Play("idleEat", PlayMode.StopAll);
                 }
-                else if (sam == 1)
+                else if (clip == 1)
                 {
                     anim.Play("idleBreathe", PlayMode.StopAll);
                 }
@@ -335,7 +335,7 @@ public class EnemyAi4 : MonoBehaviour {
             // lose on the third kill.
             if (killscount == TotalNumberOfKillsForLevel)
             {
-                temp3 = false;
+                notwon = false;
                 GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = false;
@@ -357,7 +357,7 @@ public class EnemyAi4 : MonoBehaviour {
 
             if (killscount == TotalNumberOfKillsForLevel)
             {
-                temp3 = false;
+                notwon = false;
                 GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = false;
@@ -375,7 +375,7 @@ public class EnemyAi4 : MonoBehaviour {
             if (head == true)
             {
 
-                temp3 = false;
+                notwon = false;
                 GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = false;
@@ -401,7 +401,7 @@ public class EnemyAi4 : MonoBehaviour {
             {
 
 
-                temp3 = false;
+                notwon = false;
                 GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = false;
@@ -425,7 +425,7 @@ public class EnemyAi4 : MonoBehaviour {
             {
 
 
-                temp3 = false;
+                notwon = false;
                 GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = false;
@@ -451,7 +451,7 @@ public class EnemyAi4 : MonoBehaviour {
             {
 
 
-                temp3 = false;
+                notwon = false;
                 GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = false;
@@ -475,7 +475,7 @@ public class EnemyAi4 : MonoBehaviour {
             {
 
 
-                temp3 = false;
+                notwon = false;
                 GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = false;
@@ -499,7 +499,7 @@ public class EnemyAi4 : MonoBehaviour {
             {
 
 
-                temp3 = false;
+                notwon = false;
                 GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = false;
@@ -523,7 +523,7 @@ public class EnemyAi4 : MonoBehaviour {
             {
 
 
-                temp3 = false;
+                notwon = false;
                 GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = false;

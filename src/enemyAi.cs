@@ -18,8 +18,8 @@ public class enemyAi : MonoBehaviour
     int prevpos;
     int endpointindex;
     bool death;
-    bool tempfornextpos;
-    bool temp2fornextpos;
+    bool arrivalcheck;
+    bool walktonextpos;
     bool run;
     bool reached;
     public int TotalNumberOfKillsForLevel;
@@ -134,7 +134,7 @@ public class enemyAi : MonoBehaviour
 
     /// <summary>
     /// Draws up to seven times for a spot index other than prevpos. If every draw matches,
-    /// temp2fornextpos stays false and the bear does not walk this round. A different index is only
+    /// walktonextpos stays false and the bear does not walk this round. A different index is only
     /// possible with at least two spots.
     /// </summary>
     void grazing()
@@ -167,10 +167,10 @@ public class enemyAi : MonoBehaviour
         }
         if (nextpos != prevpos)
         {
-            temp2fornextpos = true;
+            walktonextpos = true;
         }
         // Arms the arrival check in Update once for this choice.
-        tempfornextpos = true;
+        arrivalcheck = true;
        
     }
 
@@ -182,7 +182,7 @@ public class enemyAi : MonoBehaviour
         {
             if (death == false)
             {
-                if (nextpos != prevpos && temp2fornextpos == true)
+                if (nextpos != prevpos && walktonextpos == true)
                 {
                     // Targets are flattened to y = -10.44, the height used for both walking and
                     // running.
@@ -195,20 +195,20 @@ public class enemyAi : MonoBehaviour
 
                 }
                 // Vector3 == is an approximate match, against the spot at the walk height.
-                if (gameObject.transform.position == new Vector3(grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z) && tempfornextpos == true)
+                if (gameObject.transform.position == new Vector3(grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z) && arrivalcheck == true)
                 {
                     // Removes any pitch or roll that LookAt added, so the bear stands level while
                     // idle.
                     transform.rotation = Quaternion.Euler(0f, transform.eulerAngles.y, 0f);
 
-                    temp2fornextpos = false;
+                    walktonextpos = false;
                     prevpos = nextpos;
                     anim.Play("idle4Legs", PlayMode.StopAll);
                     Invoke("grazing", 5);
 
                     // Without this, the block would schedule another grazing call every frame
                     // while the bear stands on the spot.
-                    tempfornextpos = false;
+                    arrivalcheck = false;
                 }
 
             }

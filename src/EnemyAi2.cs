@@ -50,7 +50,7 @@ public class EnemyAi2 : MonoBehaviour
 		notwon=true;
 		// prevpos keeps the spawn point, and the walk in Update waits for grazing() to pick a
 		// different index.
-		int spawn = UnityEngine.Random.Range (0, grazingpositions.Length);
+		int spawn = Random.Range (0, grazingpositions.Length);
 		transform.position = grazingpositions [spawn].transform.position;
 		prevpos = spawn;
 		head = false;	legs = false;	body = false;  
@@ -69,7 +69,7 @@ public class EnemyAi2 : MonoBehaviour
 		targetFoeLevelInfo=GameObject.FindGameObjectWithTag("levelinfo").GetComponent<Text>();
 		anim = gameObject.GetComponent<Animation>();
 
-		idleclip=UnityEngine.Random.Range(0,10);
+		idleclip=Random.Range(0,10);
 		if(idleclip>5)
 		{
 		anim.Play("idle2", PlayMode.StopAll);
@@ -147,32 +147,32 @@ public class EnemyAi2 : MonoBehaviour
 	{
 		 // Up to seven draws try to avoid repeating the previous point; with one grazing position
 		 // nextpos always equals prevpos and the deer never walks.
-		 nextpos = UnityEngine.Random.Range (0, grazingpositions.Length);
+		 nextpos = Random.Range (0, grazingpositions.Length);
 
 		if(nextpos==prevpos)
 		{
-			nextpos = UnityEngine.Random.Range (0, grazingpositions.Length);
+			nextpos = Random.Range (0, grazingpositions.Length);
 		}
 
 		if(nextpos==prevpos)
 		{
-			nextpos = UnityEngine.Random.Range (0, grazingpositions.Length);
+			nextpos = Random.Range (0, grazingpositions.Length);
 		}
 		if(nextpos==prevpos)
 		{
-			nextpos = UnityEngine.Random.Range (0, grazingpositions.Length);
+			nextpos = Random.Range (0, grazingpositions.Length);
 		}
 		if(nextpos==prevpos)
 		{
-			nextpos = UnityEngine.Random.Range (0, grazingpositions.Length);
+			nextpos = Random.Range (0, grazingpositions.Length);
 		}
 		if(nextpos==prevpos)
 		{
-			nextpos = UnityEngine.Random.Range (0, grazingpositions.Length);
+			nextpos = Random.Range (0, grazingpositions.Length);
 		}
 		if(nextpos==prevpos)
 		{
-			nextpos = UnityEngine.Random.Range (0, grazingpositions.Length);
+			nextpos = Random.Range (0, grazingpositions.Length);
 		}
 
 			if(nextpos!=prevpos)
@@ -221,7 +221,7 @@ public class EnemyAi2 : MonoBehaviour
 					// Setting prevpos to nextpos stops the walk branch until grazing() picks a new
 					// point 5 seconds later.
 					prevpos = nextpos;
-					idleclip=UnityEngine.Random.Range(0,10);
+					idleclip=Random.Range(0,10);
 					if(idleclip>5)
 					{
 					anim.Play("idle2", PlayMode.StopAll);
@@ -267,9 +267,9 @@ public class EnemyAi2 : MonoBehaviour
 				GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
 				GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
 				GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled=false;
-				for (int gu = 0; gu < guns.Length; gu++)
+				for (int i = 0; i < guns.Length; i++)
 				{
-					guns[gu].SetActive(false);
+					guns[i].SetActive(false);
 				}
 			}
 		}
@@ -293,9 +293,9 @@ public class EnemyAi2 : MonoBehaviour
 			run=false;
 				GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
 				GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
-				for (int gu = 0; gu < guns.Length; gu++)
+				for (int i = 0; i < guns.Length; i++)
 				{
-					guns[gu].SetActive(false);
+					guns[i].SetActive(false);
 				}
 				GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled=false;
 			loose = false;
@@ -536,9 +536,9 @@ public class EnemyAi2 : MonoBehaviour
 		if(anim.isPlaying==false)
 		{	
 		wincanvas.SetActive(true);
-		for (int gu = 0; gu < guns.Length; gu++)
+		for (int i = 0; i < guns.Length; i++)
 				{
-					guns[gu].SetActive(false);
+					guns[i].SetActive(false);
 				}
 		
 		GameObject.FindGameObjectWithTag("rewardtext").SendMessage("message",reward);

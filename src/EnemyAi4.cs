@@ -248,7 +248,7 @@ public class EnemyAi4 : MonoBehaviour {
         else if (run == true && death == false)
         {
             transform.LookAt(new Vector3(endpoint.transform.position.x, -10.44f, endpoint.transform.position.z));
-            float speed = (runspeed) * Time.deltaTime;
+            float speed = runspeed * Time.deltaTime;
             anim.Play("galop", PlayMode.StopAll);
             transform.position = Vector3.MoveTowards(transform.position, new Vector3(endpoint.transform.position.x, -10.44f, endpoint.transform.position.z), speed);
 
@@ -267,7 +267,7 @@ public class EnemyAi4 : MonoBehaviour {
                 uicamer2.enabled = true;
                 fpscamera.enabled = false;
                 uibear.SetActive(true);
-                int clip = UnityEngine.Random.Range(0, 3);
+                int clip = Random.Range(0, 3);
                 if (clip == 0)
                 {
                     anim.Play("idleEat", PlayMode.StopAll);
@@ -285,9 +285,9 @@ public class EnemyAi4 : MonoBehaviour {
                 GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
                 GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = false;
-                for (int l = 0; l < guns.Length; l++)
+                for (int i = 0; i < guns.Length; i++)
                 {
-                    guns[l].SetActive(false);
+                    guns[i].SetActive(false);
                 }
             }
         }
@@ -308,9 +308,9 @@ public class EnemyAi4 : MonoBehaviour {
             run = false;
             GameObject.FindGameObjectWithTag("Player").GetComponent("FPSController").SendMessage("roundclear");
             GameObject.FindGameObjectWithTag("Player").GetComponent("GunHanddle").SendMessage("roundclear");
-            for (int n = 0; n < guns.Length; n++)
+            for (int i = 0; i < guns.Length; i++)
             {
-                guns[n].SetActive(false);
+                guns[i].SetActive(false);
             }
             GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = false;
             loose = false;
@@ -550,9 +550,9 @@ public class EnemyAi4 : MonoBehaviour {
         if (anim.isPlaying == false)
         {
             wincanvas.SetActive(true);
-            for (int l = 0; l < guns.Length; l++)
+            for (int i = 0; i < guns.Length; i++)
             {
-                guns[l].SetActive(false);
+                guns[i].SetActive(false);
             }
             GameObject.FindGameObjectWithTag("rewardtext").SendMessage("message", reward);
             uicamera.enabled = true;

@@ -188,10 +188,10 @@ public class enemyAi : MonoBehaviour
                     // running.
                     transform.LookAt(new Vector3(grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z));
                     // positionMoveTime is used as a speed in units per second.
-                    float speed2 = positionMoveTime * Time.deltaTime;
+                    float speed = positionMoveTime * Time.deltaTime;
                     anim.Play("walk", PlayMode.StopAll);
 
-                    transform.position = Vector3.MoveTowards(transform.position, new Vector3(grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z), speed2);
+                    transform.position = Vector3.MoveTowards(transform.position, new Vector3(grazingpositions[nextpos].transform.position.x, -10.44f, grazingpositions[nextpos].transform.position.z), speed);
 
                 }
                 // Vector3 == is an approximate match, against the spot at the walk height.

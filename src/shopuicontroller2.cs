@@ -1129,7 +1129,7 @@ public float minSwipeDistY;
 		sounds[1].Play ();
 		sounds[2].Play();
 		PlayerPrefs.SetInt ("currentlevel",3);
-		TaskDefinerText.GetComponent<Text>().text="kill two deer with one of the them from head shot";
+		TaskDefinerText.text="kill two deer with one of the them from head shot";
 		DefinerRewardText.text="300";
 		canvases [3].enabled=false;
 		canvases [4].enabled=true;

@@ -17,7 +17,7 @@ public class shopuicontroller4 : MonoBehaviour {
 
 	public Sprite[] buybuttonsSprite;
 
-	public UnityEngine.UI.Button[] selectbuttons;
+	public Button[] selectbuttons;
 	public Canvas[] canvases;
 	public Text[] SoundMusic;
 
@@ -27,7 +27,7 @@ public class shopuicontroller4 : MonoBehaviour {
 
 	public Text TaskDefinerText, DefinerRewardText;
 	public GameObject[] GunOneBars;
-	public UnityEngine.UI.Image[] BarsSelectionImage;
+	public Image[] BarsSelectionImage;
 
 
 	public Text purchasetext,purchaseTextLabel,otherGunsText;
@@ -1030,7 +1030,7 @@ public class shopuicontroller4 : MonoBehaviour {
 		sounds [1].Play ();
 		sounds [2].Play ();
 		PlayerPrefs.SetInt ("currentlevel", 3);
-		TaskDefinerText.GetComponent<Text>().text = "kill two Zebra with one of the them from head shot";
+		TaskDefinerText.text = "kill two Zebra with one of the them from head shot";
 		DefinerRewardText.text = "300";
 		canvases[3].enabled = false;
 		canvases[4].enabled = true;

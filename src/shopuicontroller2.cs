@@ -143,29 +143,29 @@ public float minSwipeDistY;
 		Debug.Log (PlayerPrefs.GetInt ("level2"));
 		// Number of levels open, read from the saved "level2" key. The lock loop below and the
 		// starting page both use it.
-		int gg=PlayerPrefs.GetInt("level2");
+		int currentnumofLevel=PlayerPrefs.GetInt("level2");
 		
 		
-		// Locks every level button from index 8 down to index gg. For example, gg = 3 locks
-		// indices 3 to 8 and leaves the first three levels playable. gg = 0 locks all nine.
-		// UnlockLevels needs at least nine entries, each with a Button and a second child used as
-		// the lock overlay.
-		for(int i=8;i>gg-1;i--)
+		// Locks every level button from index 8 down to index currentnumofLevel. For example,
+		// currentnumofLevel = 3 locks indices 3 to 8 and leaves the first three levels playable.
+		// currentnumofLevel = 0 locks all nine. UnlockLevels needs at least nine entries, each
+		// with a Button and a second child used as the lock overlay.
+		for(int i=8;i>currentnumofLevel-1;i--)
 		{
 			UnlockLevels[i].GetComponent<Button>().interactable=false;
 			UnlockLevels[i].transform.GetChild(1).gameObject.SetActive(true);
 			
 		}
 		
-		// The starting page follows the newest open level, three levels per page: gg 0 to 3 shows
-		// page 0, 4 to 6 shows page 1, and anything higher shows page 2.
-		if(gg<=3)
+		// The starting page follows the newest open level, three levels per page: currentnumofLevel
+		// 0 to 3 shows page 0, 4 to 6 shows page 1, and anything higher shows page 2.
+		if(currentnumofLevel<=3)
 		{
 			LevelselectionArea[0].SetActive(true);
 			LevelselectionArea[1].SetActive(false);
 			LevelselectionArea[2].SetActive(false);
 		}
-		else if(gg<=6)
+		else if(currentnumofLevel<=6)
 			
 		{
 			LevelselectionArea[1].SetActive(true);

@@ -94,23 +94,23 @@ public class shopuicontroller3 : MonoBehaviour {
 		BarsSelectionImage [0].enabled = true;
 		BarsSelectionImage [3].enabled = false;
 		Debug.Log (PlayerPrefs.GetInt ("level3"));
-		int k = PlayerPrefs.GetInt ("level3");
-		// Levels from the saved "level3" count onward are locked. With k = 4, slots 8 down to 4
-		// become non-interactable and show child 1, leaving slots 0 to 3 playable. The loop
-		// indexes UnlockLevels[8], so that array needs at least nine entries. A k of 0 locks all
-		// nine; a k of 10 or more locks none.
-		for (int i = 8; i > k-1; i--) {
+		int currentnumofLevel = PlayerPrefs.GetInt ("level3");
+		// Levels from the saved "level3" count onward are locked. With currentnumofLevel = 4, slots
+		// 8 down to 4 become non-interactable and show child 1, leaving slots 0 to 3 playable. The
+		// loop indexes UnlockLevels[8], so that array needs at least nine entries. A
+		// currentnumofLevel of 0 locks all nine; a currentnumofLevel of 10 or more locks none.
+		for (int i = 8; i > currentnumofLevel-1; i--) {
 			UnlockLevels [i].GetComponent<Button> ().interactable = false;
 			UnlockLevels [i].transform.GetChild (1).gameObject.SetActive(true);
 		}
-		// This opens the level page that holds the highest unlocked slot. A k of 1 to 3 opens page
-		// 0, 4 to 6 opens page 1, and 7 or more opens page 2. A k of 0 or below also falls into
-		// page 0.
-		if (k <= 3) {
+		// This opens the level page that holds the highest unlocked slot. A currentnumofLevel of 1
+		// to 3 opens page 0, 4 to 6 opens page 1, and 7 or more opens page 2. A currentnumofLevel
+		// of 0 or below also falls into page 0.
+		if (currentnumofLevel <= 3) {
 			LevelselectionArea [0].SetActive (true);
 			LevelselectionArea [1].SetActive (false);
 			LevelselectionArea [2].SetActive (false);
-		} else if (k <= 6) {
+		} else if (currentnumofLevel <= 6) {
 			LevelselectionArea [1].SetActive (true);
 			LevelselectionArea [0].SetActive (false);
 			LevelselectionArea [2].SetActive (false);

@@ -138,11 +138,11 @@ public class shopuicontroller4 : MonoBehaviour {
 
 
 		Debug.Log (PlayerPrefs.GetInt ("level4"));
-		int currentlevel = PlayerPrefs.GetInt ("level4");
+		int currentnumofLevel = PlayerPrefs.GetInt ("level4");
 		// Locks every mission button above the saved progress, from index 8 down to "level4"; e.g.
 		// a stored 3 locks 3..8 and leaves 0..2 playable. UnlockLevels needs at least nine
 		// entries, and a stored value of 0 (nothing saved) locks all nine.
-		for(int i = 8; i>currentlevel-1; i--) {
+		for(int i = 8; i>currentnumofLevel-1; i--) {
 			UnlockLevels[i].GetComponent<Button>().interactable = false;
 			UnlockLevels[i].transform.GetChild (1).gameObject.SetActive(true);
 
@@ -151,12 +151,12 @@ public class shopuicontroller4 : MonoBehaviour {
 
 		// Opens the mission page that holds the furthest unlocked mission: progress up to 3 shows
 		// page 0, up to 6 page 1, anything higher page 2.
-		if (currentlevel <= 3) {
+		if (currentnumofLevel <= 3) {
 			LevelselectionArea [0].SetActive (true);
 			LevelselectionArea [1].SetActive (false);
 			LevelselectionArea [2].SetActive (false);
 				}
-		else if (currentlevel <= 6) {
+		else if (currentnumofLevel <= 6) {
 			LevelselectionArea [1].SetActive (true);
 			LevelselectionArea [0].SetActive (false);
 			LevelselectionArea [2].SetActive (false);

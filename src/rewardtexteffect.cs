@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class rewardtexteffect : MonoBehaviour
 {
     int reward;
-    int p;
+    int count;
     AudioSource[] sounds;
 
     void Start()
@@ -25,7 +25,6 @@ public class rewardtexteffect : MonoBehaviour
             sounds[0].volume =0;
             sounds[1].volume =0;
         }
-        sounds = GetComponents<AudioSource>();
         gameObject.GetComponent<Text>().text = "0";
         sounds[0].Play();
 
@@ -40,8 +39,8 @@ public class rewardtexteffect : MonoBehaviour
     }
     void repeats()
     {
-        gameObject.GetComponent<Text>().text = (p + 1).ToString();
-        p = p + 1;
+        gameObject.GetComponent<Text>().text = (count + 1).ToString();
+        count = count + 1;
         // Counting starts at 1, so stopping needs a reward of at least 1.
         if (reward.ToString() == gameObject.GetComponent<Text>().text )
         {

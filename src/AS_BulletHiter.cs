@@ -36,8 +36,8 @@ public class AS_BulletHiter : MonoBehaviour {
 				if (gameObject.name == "BEAR")
 				{			
 			Debug.Log("body hit");
-					Text hitCounter = GameObject.FindGameObjectWithTag ("hitpopup").transform.GetChild (0).GetComponent<Text>();
-					hitCounter.text = "Body hit";
+					Text hitText = GameObject.FindGameObjectWithTag ("hitpopup").transform.GetChild (0).GetComponent<Text>();
+					hitText.text = "Body hit";
 
 			GameObject.FindGameObjectWithTag ("hitpopup").GetComponent<Animator> ().SetBool ("on", true);
 			// All four enemy types get the flag, not only the one that was hit.
@@ -50,8 +50,8 @@ public class AS_BulletHiter : MonoBehaviour {
 				{
 			Debug.Log("head hit");
 
-						Text hitCounter = GameObject.FindGameObjectWithTag ("hitpopup").transform.GetChild (0).GetComponent<Text>();
-						hitCounter.text = "Head hit";
+						Text hitText = GameObject.FindGameObjectWithTag ("hitpopup").transform.GetChild (0).GetComponent<Text>();
+						hitText.text = "Head hit";
 						GameObject.FindGameObjectWithTag ("hitpopup").GetComponent<Animator> ().SetBool ("on", true);
 			enemyAi.head = true;
 			EnemyAi2.head = true;
@@ -62,8 +62,8 @@ public class AS_BulletHiter : MonoBehaviour {
 				{
 			Debug.Log("leg hit");
 
-						Text hitCounter = GameObject.FindGameObjectWithTag ("hitpopup").transform.GetChild (0).GetComponent<Text>();
-						hitCounter.text = "Leg hit";
+						Text hitText = GameObject.FindGameObjectWithTag ("hitpopup").transform.GetChild (0).GetComponent<Text>();
+						hitText.text = "Leg hit";
 			GameObject.FindGameObjectWithTag ("hitpopup").GetComponent<Animator> ().SetBool ("on", true);
 			enemyAi.legs = true;
 			EnemyAi2.legs = true;
